@@ -1,0 +1,18 @@
+using System;
+using System.Windows.Forms;
+
+namespace MinoBex
+{
+    namespace Dialogs
+    {
+        public class Base
+        {
+            public EDialogID m_ID;
+            /// <summary>
+            /// Size of the structure the dialog describes.
+            /// </summary>
+            public Int32 m_StructSize;
+            public EResult m_Result;
+        }
+    }
+}

@@ -1,0 +1,70 @@
+using System;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+
+namespace MinoBex
+{
+    public partial class CMeldaTraCommandWindow:IDisposable 
+    {
+        public static void ParseCommandLine(string s)
+        {
+            ParseCommandLine(s, false);
+        }
+        /// <summary>
+        /// Each "/" starts a command; the first ":" in it becomes "@", so "/ch:5" runs "ch@5".
+        /// </summary>
+        internal static void ParseCommandLine(string s, [MarshalAs(UnmanagedType.U1)] bool is_external)
+        {
+            string sub_str=null;
+            bool IsIntrenal = is_external;
+            int a, b;
+
+            a = s.IndexOf('/');
+            while (a >= 0)
+            {
+                s = s.Substring(a + 1);
+                a = s.IndexOf('/');
+                if (a >= 0) sub_str = s.Substring(0, a);
+                else sub_str = s;
+                b = sub_str.IndexOf(':');
+                if (b >= 0)
+                {
+                    sub_str = sub_str.Substring(0, b) + "@" + sub_str.Substring(b + 1);
+                }
+                // Once any command runs, the closing empty command is not sent.
+                IsIntrenal = false;
+                if (Engine.GetActionListInfo() != null)
+                    Engine.GetActionListInfo().ExecCmdLine(sub_str);
+
+            }
+            // With no commands found and is_external set, an empty command is run once.
+            if (IsIntrenal)
+            {
+                if (Engine.GetActionListInfo() != null)
+                    Engine.GetActionListInfo().ExecCmdLine("");
+            }
+
+        }
+
+        internal unsafe HWND__* m_hHwnd = null;
+        internal static bool m_bSecondCopyPressent = false;
+        
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool TRUE)
+        {
+            if (TRUE)
+            {
+                ReleaseWindow();
+                return;
+            }
+        }
+
+        /// <summary>
+        /// Releases the window via Dispose(true) and suppresses finalization.
+        /// </summary>
+        public void Dispose()
+        {
+            Dispose(TRUE: true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace MinoBex
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public class Modules
+    {
+    }
+}
