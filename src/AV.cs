@@ -11,7 +11,7 @@ namespace MinoBex
         /// Passing -1 with a null name and false asks the engine to refresh the sub-stream list of
         /// the current channel rather than select a stream.
         /// </summary>
-        public static unsafe bool UpdateChannelStreamList() { bool b = Module1.AV_SetChannelSubStream(-1, (sbyte*)0, 0 != 0); return b; }
+        public static unsafe bool UpdateChannelStreamList() { bool b = Module1.AV_SetChannelSubStream(-1, (TChannel*)0, 0); return b; }
 
 		#region Filter's caption ...
         public class CDsFilterInfo
@@ -181,13 +181,13 @@ namespace MinoBex
                 m_Mute = c->m_Mute != 0;
                 m_SoundControl = (ESoundCOntrol)c->m_SoundControl;
                 m_bUseAudioProcessor = c->m_bUseAudioProcessor != 0;
-                // The native AGC period is read through Module1.ge as milliseconds, e.g. 1500
+                // The native AGC period is read through Module1.TimeSpanGetMilliseconds as milliseconds, e.g. 1500
                 // becomes 1.5 seconds.
-                TimeSpan t = TimeSpan.FromMilliseconds(Module1.ge(&c->m_AgcPeriud)); m_AgcPeriud = t;
+                TimeSpan t = TimeSpan.FromMilliseconds(Module1.TimeSpanGetMilliseconds(&c->m_AgcPeriud)); m_AgcPeriud = t;
                 m_AgcFirstOnePeriudMode = c->m_AgcFirstOnePeriudMode != 0;
                 m_DemuxType = (EDemuxType)c->m_DemuxType;
                 m_bUseDemuxClock = c->m_bUseDemuxClock != 0;
-                TimeSpan s = TimeSpan.FromMilliseconds(Module1.ge(&c->m_AudioDelay)); m_AudioDelay = s;
+                TimeSpan s = TimeSpan.FromMilliseconds(Module1.TimeSpanGetMilliseconds(&c->m_AudioDelay)); m_AudioDelay = s;
                 m_dwBrightness = c->m_dwBrightness;
                 m_dwContrast = c->m_dwContrast;
                 m_dwSaturation = c->m_dwSaturation;

@@ -16,3 +16,10 @@ namespace MinoBex
         }
     }
 }
+namespace MinoBex.Dialogs
+{
+    /// <summary>
+    /// The engine's dialog record; no dialog is exchanged through it here.
+    /// </summary>
+    public struct SBase { }
+}

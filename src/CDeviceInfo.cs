@@ -4,6 +4,7 @@ using MinoBex;
 using Microsoft.VisualC.StlClr;
 
 using System.Runtime.InteropServices;
+using BaseTypes;
 
 namespace MinoBex
 {

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
 using System.Drawing;
+using RECT = tagRECT;
 
 namespace MinoBex
 {
@@ -94,6 +95,36 @@ namespace MinoBex
 
         public static CSimpleGraphEvent OnTimeShiftOverfill;
 
+        /// <summary>
+        /// Hands the startup settings to the engine; called before Start.
+        /// </summary>
+        public static unsafe bool Preinitialization(CPreinitialization c)
+        {
+            TPreinitializationParams p;
+            Module1.memset(&p, 0, (uint)sizeof(TPreinitializationParams));
+            p.m_bNoGraphMode = (byte)(c.m_bNoGraphMode ? 1 : 0);
+            p.m_bInNewProcess = (byte)(c.m_bInNewProcess ? 1 : 0);
+            p.m_bCheckLastGoodExit = (byte)(c.m_bCheckLastGoodExit ? 1 : 0);
+            p.m_bRestartApplication = (byte)(c.m_bRestartApplication ? 1 : 0);
+            p.m_bEnableCrashReport = (byte)(c.m_bEnableCrashReport ? 1 : 0);
+            SafeNativeMethods.ECopy(p.m_ConfigPath, c.m_ConfigPath);
+            SafeNativeMethods.ECopy(p.m_ConfigFileName, c.m_ConfigFileName);
+            return Module1.Engine_Preinitialization(&p);
+        }
+
+        /// <summary>
+        /// Starts the engine; its events reach the application through sync.
+        /// </summary>
+        public static unsafe bool Start(IntPtr mainWindow, BaseTypes.ISyncController sync)
+        {
+            m_MainWindow = mainWindow;
+            m_pSyncControl = sync;
+            TStartParams p;
+            p.m_pBackApi = Module1.GetBackApi();
+            p.m_hMainWindow = mainWindow.ToPointer();
+            return Module1.Engine_Start(&p);
+        }
+
         public unsafe static void Stop() {
 
             Module1.Engine_Stop();
@@ -176,7 +207,7 @@ namespace MinoBex
         /// The engine's result is narrowed to int before being wrapped, so on 64-bit the upper bits
         /// are lost.
         /// </summary>
-        public static unsafe IntPtr SendWmUser(IntPtr wParam, IntPtr lParam) { IntPtr d; int c = (int)Module1.Engine_SendModuleMessage(WM_USER, wParam.ToPointer(), lParam.ToPointer()); d = new IntPtr(c);   return d; }
+        public static unsafe IntPtr SendWmUser(IntPtr wParam, IntPtr lParam) { IntPtr d; int c = (int)Module1.Engine_SendModuleMessage(WM_USER, (uint)wParam, (uint)lParam); d = new IntPtr(c);   return d; }
 
         /// <summary>
         /// For div 100, 123 gives "1.23"; otherwise 1234 gives "1.234".

@@ -83,7 +83,7 @@ namespace MinoBex
             SafeNativeMethods.ECopy(info->m_FileName, m_FileName);
             info->m_Version = m_Version;
             info->m_ApiVersion = m_ApiVersion;
-            info->m_bEnabled = m_bEnabled;
+            info->m_bEnabled = m_bEnabled ? 1 : 0;
             info->m_Type = (int)m_Type;
         }
     }

@@ -53,7 +53,7 @@ namespace MinoBex
             e.Strings.Add(ln, text);
 
             e.UtcTime = SafeNativeMethods.GetUtcTimeFromEngineFormat(c->m_DateTime);
-            TimeSpan sp = TimeSpan.FromMilliseconds((double)ge(&(c->m_TimeSpan)));
+            TimeSpan sp = TimeSpan.FromMilliseconds((double)Module1.TimeSpanGetMilliseconds(&(c->m_TimeSpan)));
             e.Duration = sp;
 
             e.SetContentFromEIT(c->m_tblId, c->m_bSOT, c->m_ucContentId);

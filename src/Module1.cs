@@ -15,737 +15,737 @@ internal partial class Module1
     // Native imports proxy 
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("kernel32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Sleep", SetLastError = true)]
     public static extern void Sleep(uint p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "wcscpy_s", SetLastError = true)]
     public static extern unsafe int wcscpy_s(char* p0, uint p1, char* p2);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "memset", SetLastError = true)]
     public static extern unsafe void* memset(void* p0, int p1, uint p2);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Engine_SetBaseDialogStruct", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Engine_SetBaseDialogStruct(MinoBex.Dialogs.SBase* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Device_GetAttribute", SetLastError = true)]
     public static extern unsafe int Device_GetAttribute(ChListFormat.TDeviceID* p0, EDeviceAttribute.EEnum p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Engine_GetBaseDialogStruct", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Engine_GetBaseDialogStruct(MinoBex.Dialogs.SBase* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("kernel32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "OutputDebugStringW", SetLastError = true)]
     public static extern unsafe void OutputDebugStringW(char* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "wcsncpy_s", SetLastError = true)]
     public static extern unsafe int wcsncpy_s(char* p0, uint p1, char* p2, uint p3);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "DestroyWindow", SetLastError = true)]
     public static extern unsafe int DestroyWindow(HWND__* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("kernel32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "CloseHandle", SetLastError = true)]
     public static extern unsafe int CloseHandle(void* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "TrackPopupMenu", SetLastError = true)]
     public static extern unsafe int TrackPopupMenu(HMENU__* p0, uint p1, int p2, int p3, int p4, HWND__* p5, tagRECT* p6);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "UnregisterClassW", SetLastError = true)]
     public static extern unsafe int UnregisterClassW(char* p0, HINSTANCE__* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("kernel32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "CreateEventW", SetLastError = true)]
     public static extern unsafe void* CreateEventW(_SECURITY_ATTRIBUTES* p0, int p1, int p2, char* p3);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "GetParent", SetLastError = true)]
     public static extern unsafe HWND__* GetParent(HWND__* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "LoadCursorW", SetLastError = true)]
     public static extern unsafe HICON__* LoadCursorW(HINSTANCE__* p0, char* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "GetMenuItemInfoW", SetLastError = true)]
     public static extern unsafe int GetMenuItemInfoW(HMENU__* p0, uint p1, int p2, tagMENUITEMINFOW* p3);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "GetClassInfoW", SetLastError = true)]
     public static extern unsafe int GetClassInfoW(HINSTANCE__* p0, char* p1, tagWNDCLASSW* p2);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("kernel32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "GetModuleFileNameW", SetLastError = true)]
     public static extern unsafe uint GetModuleFileNameW(HINSTANCE__* p0, char* p1, uint p2);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "wcsstr", SetLastError = true)]
     public static extern unsafe char* NativeWcsStr(char* p0, char* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "GetWindowLongW", SetLastError = true)]
     public static extern unsafe int GetWindowLongW(HWND__* p0, int p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "_wcslwr_s", SetLastError = true)]
     public static extern unsafe int _wcslwr_s(char* p0, uint p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Playback_IsFile", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool Playback_IsFile();
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Device_CI_OpenMenu", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool Device_CI_OpenMenu(int p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Device_Diseq_DoCommand", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Device_Diseq_DoCommand(SDiseqCommand* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Debug_GetInputTrafficInfo", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Debug_GetInputTrafficInfo(int p0, SInputTrafficInfo* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Device_Diseq_GetUsalsSettings", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Device_Diseq_GetUsalsSettings(SUsalsSettings* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Engine_SetChannel", SetLastError = true)]
     public static extern unsafe int Engine_SetChannel(TSetChannelParams* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Engine_About", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Engine_About(TAboutEngine* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Teletext_SetSettings", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Teletext_SetSettings(int p0, STeletextSettings* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Playback_Play", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Playback_Play(char* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Device_GetSignalState", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Device_GetSignalState(TDeviceTunerState* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Device_CI_GetCaName", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Device_CI_GetCaName(ushort p0, char* p1, int p2);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Mosaic_RequestImages", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Mosaic_RequestImages(SMosaicRequestParams* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Device_CI_CloseMenu", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool Device_CI_CloseMenu(int p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AV_GetMediaProperties", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool AV_GetMediaProperties([MarshalAs(UnmanagedType.U1)] bool p0, TMediaProperties2* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Device_GetMisInfo", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Device_GetMisInfo(TMisInfo* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AV_AudioProcessor_Equalizer_GetBands", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool AV_AudioProcessor_Equalizer_GetBands(SEqualizerParameters* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Module_GetAttribute", SetLastError = true)]
     public static extern unsafe int Module_GetAttribute(TModuleInfo.ID* p0, EModuleAttribute.EEnum p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Engine_GetOptions", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Engine_GetOptions(TOptions2* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Playback_Nav_ChangePosition", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool Playback_Nav_ChangePosition(TTimeSpan p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Engine_Stop", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool Engine_Stop();
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Device_GetDetectList", SetLastError = true)]
     public static extern unsafe int Device_GetDetectList(TDeviceInfo* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Module_GetList", SetLastError = true)]
     public static extern unsafe int Module_GetList(EModuleType.EEnum p0, TModuleInfo* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Device_BlindScannerStep", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Device_BlindScannerStep(TBlindScannerStepParams* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Device_ShowDialog", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Device_ShowDialog(TShowDevDialogParams* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AV_GetBufferInfo", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool AV_GetBufferInfo(TBuffersStatus* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Module_SetList", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Module_SetList(EModuleType.EEnum p0, TModuleInfo* p1, int p2);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AV_SetSyncRecordMode", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool AV_SetSyncRecordMode([MarshalAs(UnmanagedType.U1)] bool p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Scanner_PlayTimePatParser_ScanNewChannels", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Scanner_PlayTimePatParser_ScanNewChannels(SPatParserSidListParams* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Playback_Pause", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool Playback_Pause();
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "VideoWindow_EnumGraphs", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool VideoWindow_EnumGraphs(TEnumGraphDesctiptions* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AV_SetVolume", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool AV_SetVolume(int p0, [MarshalAs(UnmanagedType.U1)] bool p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AV_GetFilterList", SetLastError = true)]
     public static extern unsafe int AV_GetFilterList(TStringItem* p0, int p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AV_ShowFilterPropertyDlg", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool AV_ShowFilterPropertyDlg(void* p0, HWND__* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AV_SetSettings", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool AV_SetSettings(TAVSettings* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Device_SetList", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Device_SetList(TDeviceInfo* p0, int p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Engine_SendModuleMessage", SetLastError = true)]
     public static extern uint Engine_SendModuleMessage(uint p0, uint p1, uint p2);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Device_Diseq_SetUsalsSettings", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Device_Diseq_SetUsalsSettings(SUsalsSettings* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Engine_IsStarted", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool Engine_IsStarted();
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AV_AudioProcessor_Equalizer_SetBands", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool AV_AudioProcessor_Equalizer_SetBands(SEqualizerParameters* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AV_AudioProcessor_SetSettings", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool AV_AudioProcessor_SetSettings(SAudioProcessorSettings* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Engine_SetTransponder", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Engine_SetTransponder(TSetTransponderParams* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Device_CI_Answer", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Device_CI_Answer(SCIAnswer* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AV_AudioProcessor_GetSettings", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool AV_AudioProcessor_GetSettings(SAudioProcessorSettings* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Playback_Nav_GetTimeShiftStatus", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Playback_Nav_GetTimeShiftStatus(TTimeShiftStatus* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Playback_Last", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool Playback_Last();
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AV_GetSettings", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool AV_GetSettings(TAVSettings* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "RemoteControl_GetSettings", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool RemoteControl_GetSettings(SRemoteControlSettings* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Engine_SetOptions", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Engine_SetOptions(TOptions2* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Debug_ShowFilerManagerTree", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Debug_ShowFilerManagerTree(int p0, HWND__* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Engine_Preinitialization", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Engine_Preinitialization(TPreinitializationParams* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Playback_Stop", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool Playback_Stop();
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AV_GetVolume", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool AV_GetVolume(int* p0, bool* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Engine_GetPluginsMenu", SetLastError = true)]
     public static extern unsafe HMENU__* Engine_GetPluginsMenu();
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Module_ShowDialog", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Module_ShowDialog(TShowDialogParams* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AV_SetPictureColorParams2", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool AV_SetPictureColorParams2(TPictureColorParams* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Engine_GetCurrentChannel", SetLastError = true)]
     public static extern unsafe TChannel* Engine_GetCurrentChannel(int p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Engine_ChangingApplicationState", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool Engine_ChangingApplicationState(EApplicationState.EEnum p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Engine_Finalization", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool Engine_Finalization();
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AV_AudioProcessor_Spectrum_Get", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool AV_AudioProcessor_Spectrum_Get(SSpectrumParameters* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Engine_Start", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Engine_Start(TStartParams* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "RemoteControl_SetSettings", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool RemoteControl_SetSettings(SRemoteControlSettings* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AV_EnumDsFilters", SetLastError = true)]
     public static extern unsafe int AV_EnumDsFilters(TEnumDsFilter* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Playback_GetPlaybackFileName", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Playback_GetPlaybackFileName(char* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Debug_GetLastErrorText", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Debug_GetLastErrorText(char* p0, int p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Teletext_GetData", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Teletext_GetData(int p0, STeletextPage* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Device_GetList", SetLastError = true)]
     public static extern unsafe int Device_GetList(TDeviceInfo* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AV_SetChannelSubStream", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool AV_SetChannelSubStream(sbyte p0, TChannel* p1, int p2);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
-    public static extern EVideoRenderCaps AV_GetRenderSupportedCaps(TAVSettings.ERenderType p0);
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AV_GetRenderSupportedCaps", SetLastError = true)]
+    public static extern AV.EVideoRenderCaps AV_GetRenderSupportedCaps(TAVSettings.ERenderType p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Device_RFScan", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Device_RFScan(TRFScan* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Playback_First", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool Playback_First();
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("kernel32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "WideCharToMultiByte", SetLastError = true)]
     public static extern unsafe int WideCharToMultiByte(uint p0, uint p1, char* p2, int p3, sbyte* p4, int p5, sbyte* p6, int* p7);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("kernel32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "GetModuleHandleW", SetLastError = true)]
     public static extern unsafe HINSTANCE__* GetModuleHandleW(char* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "GetMenuItemCount", SetLastError = true)]
     public static extern unsafe int GetMenuItemCount(HMENU__* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "FindWindowExW", SetLastError = true)]
     public static extern unsafe HWND__* FindWindowExW(HWND__* p0, HWND__* p1, char* p2, char* p3);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("kernel32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "WaitForSingleObject", SetLastError = true)]
     public static extern unsafe uint WaitForSingleObject(void* p0, uint p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "CreateWindowExW", SetLastError = true)]
     public static extern unsafe HWND__* CreateWindowExW(uint p0, char* p1, char* p2, uint p3, int p4, int p5, int p6, int p7, HWND__* p8, HMENU__* p9, HINSTANCE__* p10, void* p11);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "RegisterClassW", SetLastError = true)]
     public static extern unsafe ushort RegisterClassW(tagWNDCLASSW* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "SendMessageW", SetLastError = true)]
     public static extern unsafe int SendMessageW(HWND__* p0, uint p1, uint p2, int p3);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "DefWindowProcW", SetLastError = true)]
     public static extern unsafe int DefWindowProcW(HWND__* p0, uint p1, uint p2, int p3);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "memmove_s", SetLastError = true)]
     public static extern unsafe int memmove_s(void* p0, uint p1, void* p2, uint p3);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "memcpy", SetLastError = true)]
     public static extern unsafe void* memcpy(void* p0, void* p1, uint p2);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "malloc", SetLastError = true)]
     public static extern unsafe void* @new(uint p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "wcscpy", SetLastError = true)]
     public static extern unsafe char* wcscpy(char* p0, char* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "wcscat_s", SetLastError = true)]
     public static extern unsafe int wcscat_s(char* p0, uint p1, char* p2);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("kernel32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "CreateFileMappingW", SetLastError = true)]
     public static extern unsafe void* CreateFileMappingW(void* p0, _SECURITY_ATTRIBUTES* p1, uint p2, uint p3, uint p4, char* p5);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("gdi32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "CreateFontIndirectW", SetLastError = true)]
     public static extern unsafe HFONT__* CreateFontIndirectW(tagLOGFONTW* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "free", SetLastError = true)]
     public static extern unsafe void delete(void* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "_itow_s", SetLastError = true)]
     public static extern unsafe int _itow_s(int p0, char* p1, uint p2, int p3);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("gdi32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "DeleteObject", SetLastError = true)]
     public static extern unsafe int DeleteObject(void* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "SetRect", SetLastError = true)]
     public static extern unsafe int SetRect(tagRECT* p0, int p1, int p2, int p3, int p4);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
+    [DllImport("msvcrt.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "wcslen", SetLastError = true)]
     public static extern unsafe uint wcslen(char* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "OSD_GetSettings", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool OSD_GetSettings(TOSDSettings* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "VideoWindow_SetVideoZoom", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool VideoWindow_SetVideoZoom(int p0, int p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "OSD_DeleteWindow", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool OSD_DeleteWindow(void* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Scanner_DestroyEnvironment", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Scanner_DestroyEnvironment(void* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "VideoWindow_SetLetterBox", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool VideoWindow_SetLetterBox(int p0, ChListFormat.ELetterBox.Values p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Engine_GetDeviceOfGraph", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Engine_GetDeviceOfGraph(int p0, ChListFormat.TDeviceID* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "VideoWindow_MoveWindow", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool VideoWindow_MoveWindow(int p0, tagRECT* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "OSD_SetWindowVisible", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool OSD_SetWindowVisible(void* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "VideoWindow_Set3DFormat", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool VideoWindow_Set3DFormat(int p0, ChListFormat.E3DFormat.Values p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Record_IsRecording", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool Record_IsRecording(int p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Scanner_StopProccessesBeforScanner", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Scanner_StopProccessesBeforScanner(ChListFormat.TDeviceID* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Record_Stop", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool Record_Stop(int p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "VideoWindow_GetVideoZoom", SetLastError = true)]
     public static extern int VideoWindow_GetVideoZoom(int p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "OSD_SetBitmap", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool OSD_SetBitmap(void* p0, int p1, int p2, byte* p3);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Scanner_CreateEnvironment", SetLastError = true)]
     public static extern unsafe void* Scanner_CreateEnvironment(TCreateScannerEnvironmentParams* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Record_Start", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Record_Start(int p0, char* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Scanner_ScanTrasponder", SetLastError = true)]
     public static extern unsafe int Scanner_ScanTrasponder(void* p0, TTransponderInfo4* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "VideoWindow_CreateScreenShot", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool VideoWindow_CreateScreenShot(int p0, char* p1, int p2);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Playback_IsPaused", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool Playback_IsPaused(int p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "VideoWindow_SelectGraph", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool VideoWindow_SelectGraph(int p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Record_GetCurrentDirectory", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Record_GetCurrentDirectory(char* p0, int p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "VideoWindow_Create", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool VideoWindow_Create(TCreateVideoWindowParams* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "VideoWindow_MultiChannelRendering", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool VideoWindow_MultiChannelRendering([MarshalAs(UnmanagedType.U1)] bool p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Record_GetSettings", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Record_GetSettings(TRecordSettings* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Record_SetCurrentDirectory", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Record_SetCurrentDirectory(char* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "VideoWindow_Get3DFormat", SetLastError = true)]
     public static extern ChListFormat.E3DFormat.Values VideoWindow_Get3DFormat(int p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "OSD_SetSettings", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool OSD_SetSettings(TOSDSettings* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "OSD_GetMaxWindowCount", SetLastError = true)]
     public static extern int OSD_GetMaxWindowCount(int p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "OSD_AddWindow", SetLastError = true)]
     public static extern unsafe void* OSD_AddWindow(int p0, TCreateOSDWindowParams* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Scanner_PlayTimePmtParser_UpdateCurrentChannel", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool Scanner_PlayTimePmtParser_UpdateCurrentChannel(int p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "VideoWindow_GetIcon", SetLastError = true)]
     public static extern unsafe HBITMAP__* VideoWindow_GetIcon(int p0, TDateTime p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "VideoWindow_GetLetterBox", SetLastError = true)]
     public static extern ChListFormat.ELetterBox.Values VideoWindow_GetLetterBox(int p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Record_GetStatus", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Record_GetStatus(int p0, TRecordStatus* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Record_SetSettings", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Record_SetSettings(TRecordSettings* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "AV_GetChannelStatus", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool AV_GetChannelStatus(int p0, TMediaChannelStatus* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "VideoWindow_CloseGraph", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool VideoWindow_CloseGraph(int p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Scanner_RequestChannelList", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Scanner_RequestChannelList(ChListFormat.TDeviceID* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "VideoWindow_SetVideoRatio", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern bool VideoWindow_SetVideoRatio(int p0, ChListFormat.ERatio.Values p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "VideoWindow_GetVideoRatio", SetLastError = true)]
     public static extern ChListFormat.ERatio.Values VideoWindow_GetVideoRatio(int p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "Scanner_Terminated", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool Scanner_Terminated(void* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("gdi32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "GetObjectW", SetLastError = true)]
     public static extern unsafe int GetObjectW(void* p0, int p1, void* p2);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("kernel32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "UnmapViewOfFile", SetLastError = true)]
     public static extern unsafe int UnmapViewOfFile(void* p0);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("kernel32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "MapViewOfFile", SetLastError = true)]
     public static extern unsafe void* MapViewOfFile(void* p0, uint p1, uint p2, uint p3, uint p4);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "GetModuleVersion", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool GetModuleVersion(char* p0, int* p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "IProgScheduler_LeaveControl", SetLastError = true)]
     public static extern void IProgScheduler_LeaveControl();
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "IProgScheduler_TryTakeControl", SetLastError = true)]
     public static extern unsafe int IProgScheduler_TryTakeControl([MarshalAs(UnmanagedType.U1)] bool p0, ProgScheduler.SRecordServiceStatus* p1, int p2, TTimeSpan p3);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "IProgScheduler_CreateInstance", SetLastError = true)]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool IProgScheduler_CreateInstance(ProgScheduler.SCreateInstanceParams* p0, ProgScheduler.IProgScheduler** p1);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "", SetLastError = true)]
+    [DllImport("MeldaTraEngine.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "IProgScheduler_DestroyInstance", SetLastError = true)]
     public static extern unsafe void IProgScheduler_DestroyInstance(ProgScheduler.IProgScheduler* p0);
 
     // Native functions
@@ -1322,11 +1322,24 @@ internal partial class Module1
 
     internal unsafe static void UpdateTunerState(CFromEngineBackApi* backApi, TDeviceTunerState* sr_state)
     {
+        CSignalInfo cSignalInfo = TunerStateFromEngine(sr_state);
+        if (cSignalInfo != null && Engine.OnUpdateTunerState != null)
+        {
+            DeviceID deviceID = new DeviceID((void*)((byte*)sr_state + 36));
+            Engine.OnUpdateTunerState(deviceID, cSignalInfo);
+        }
+    }
+
+    /// <summary>
+    /// Decodes a tuner state record; null when the record is too small.
+    /// </summary>
+    internal unsafe static CSignalInfo TunerStateFromEngine(TDeviceTunerState* sr_state)
+    {
         CSignalInfo cSignalInfo = null;
         // The first int is the size the engine filled in. Fields are read only when it is at least
         // 72, which covers the last one read at offset 64. The unsigned cast makes a negative size
         // fail this test.
-        if ((uint)(*(int*)sr_state) >= 72 && Engine.OnUpdateTunerState != null)
+        if ((uint)(*(int*)sr_state) >= 72)
         {
             cSignalInfo = new CSignalInfo();
             cSignalInfo.m_bSignalLocked = *((byte*)sr_state + 9) != 0;
@@ -1341,9 +1354,8 @@ internal partial class Module1
             // The dropped-traffic count is always reported as 0.
             cSignalInfo.m_DroppedTraffic = 0L;
             cSignalInfo.m_bErrorMessagePresent = *((byte*)sr_state + 64) != 0;
-            DeviceID deviceID = new DeviceID((void*)((byte*)sr_state + 36));
-            Engine.OnUpdateTunerState(deviceID, cSignalInfo);
         }
+        return cSignalInfo;
     }
 
     internal unsafe static void SendM3uSubList(CFromEngineBackApi* backApi, char* list)
@@ -1524,6 +1536,21 @@ internal partial class Module1
     internal unsafe static ChListFormat.TChannelIdEx* InitChannelIdEx(ChListFormat.TChannelIdEx* id)
     {
         return id;
+    }
+
+    /// <summary>
+    /// The scheduler instance; List.Done releases it.
+    /// </summary>
+    internal static unsafe ProgScheduler.IProgScheduler* ee = null;
+
+    /// <summary>
+    /// 0 is the empty time and gives DateTime.MinValue; other values are file times, returned
+    /// in local time.
+    /// </summary>
+    internal unsafe static DateTime GetLocalTimeFromEngineFormat(TDateTime dateTime)
+    {
+        long v = DateTimeGetValue(&dateTime);
+        return v == 0 ? DateTime.MinValue : DateTime.FromFileTime(v);
     }
 
     internal unsafe static long TimeSpanGetValue(TTimeSpan* timeSpan)

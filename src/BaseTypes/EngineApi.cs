@@ -292,13 +292,13 @@ namespace MinoBex
                 {
                 {
                     // Native TRecordStatus layout: elapsed time at 0 (converted to milliseconds by
-                    // Module1.ge), free disk space at 8, file size at 16, and a null-terminated
+                    // Module1.TimeSpanGetMilliseconds), free disk space at 8, file size at 16, and a null-terminated
                     // UTF-16 file name inline from offset 24. String(char*) copies characters up
                     // to the first null character.
                     IntPtr fn = new IntPtr(rs);
                     fn += 24;
                     m_FileName = new String((char*)fn);
-                    m_Elapsed = TimeSpan.FromMilliseconds(Module1.ge((TTimeSpan*)(rs)));
+                    m_Elapsed = TimeSpan.FromMilliseconds(Module1.TimeSpanGetMilliseconds((TTimeSpan*)(rs)));
                     m_FileSize = *((Int64*)((byte*)rs + 16));
                     m_FreeOnDisk = *((Int64*)((byte*)rs + 8));
                 }
@@ -563,17 +563,17 @@ namespace MinoBex
                 m_Freq[n] = *((Int32 *)((byte *)st+516+n*4));
                 }
             m_SymbolRate  =     *((Int32 *)((byte *)st+776)) ;
-            m_Modulation  = (BaseTypes.EModulationValues)    *((Int32 *)((byte *)st+780)) ;
+            m_Modulation  = (BaseTypes.EModulationValues)    (*((Int32 *)((byte *)st+780))) ;
             // The three satellite flags occupy single bytes 784 to 786, and any nonzero byte
             // counts as true.
             m_IsVertialPolarization  = *((byte *)st+784) != 0 ;
             m_IsCircual  = *((byte *)st+785) != 0 ;
             m_IsDvbS2  = *((byte *)st+786) != 0   ;
-            m_FEC  =    (BaseTypes.EFecValues) *((Int32 *)((byte *)st+788)) ;
-            m_RollOff  = (BaseTypes.ERollOffValues)   *((Int32 *)((byte *)st+792)) ;
+            m_FEC  =    (BaseTypes.EFecValues) (*((Int32 *)((byte *)st+788))) ;
+            m_RollOff  = (BaseTypes.ERollOffValues)   (*((Int32 *)((byte *)st+792))) ;
             // The tuner type is a single byte at 796, not an Int32 like the neighbouring enum
             // fields.
-            m_TunerType  = (BaseTypes.ETunerTypes) *((byte *)st+796) ;
+            m_TunerType  = (BaseTypes.ETunerTypes) (*((byte *)st+796)) ;
             // Satellite position is read as an unsigned 16-bit value, so it always lands in 0 to
             // 65535 and is never negative.
             m_SatPosition = *((ushort *)((byte *)st+798)) ;
@@ -946,9 +946,9 @@ namespace MinoBex
         /// <param name="id"></param>
         unsafe public void Destroy(long id)
             {
-            // The long id is narrowed to int here and in Show and Draw; bits above 32 are dropped.
-            Module1.OSD_SetWindowVisible((int)id, false);
-            Module1.OSD_DeleteWindow( (int)id );
+            // The long id holds the window pointer that OSD_AddWindow returned, here and in Show and Draw.
+            Module1.OSD_SetWindowVisible((void*)id, false);
+            Module1.OSD_DeleteWindow( (void*)id );
             }
         /// <summary>
         /// draw bitmaps
@@ -970,7 +970,7 @@ namespace MinoBex
             p = data.Scan0;
             // The Scan0 pointer is valid only until UnlockBits below, so the engine must have
             // consumed the pixels before OSD_SetBitmap returns.
-            b = Module1.OSD_SetBitmap((int)id, c.Width, c.Height, ((byte*)((System.IntPtr)p).ToPointer()));
+            b = Module1.OSD_SetBitmap((void*)id, c.Width, c.Height, ((byte*)((System.IntPtr)p).ToPointer()));
             c.UnlockBits(data);
             return  b ;
             }
@@ -982,7 +982,7 @@ namespace MinoBex
         /// <param name="visible"></param>
         unsafe public void Show(long id, bool visible)
             {
-            Module1.OSD_SetWindowVisible((int)id, visible);
+            Module1.OSD_SetWindowVisible((void*)id, visible);
             }
         }
     }
@@ -1393,7 +1393,7 @@ namespace MinoBex
                 // Entry n starts at 40 + n * 8, with the type first and the port or position 4
                 // bytes later. For example, entry 1 has its type at 48 and its port at 52.
                 m_DiseqDevices[n].m_PortOrPosition =*( (int *) (((byte *)dest)+40+n*sizeof(int)*2+4 ));
-                m_DiseqDevices[n].m_Type =(EDiseqTypes)*( (int *) (((byte *)dest)+40+n*sizeof(int)*2 ));
+                m_DiseqDevices[n].m_Type =(EDiseqTypes)(*( (int *) (((byte *)dest)+40+n*sizeof(int)*2 )));
                 }
             // The value is stored multiplied by 10, so 19.2 degrees is held as 192.
             m_AngularPositionX10 =*((Int32 *)dest);

@@ -116,7 +116,7 @@ namespace Win.Scheduler
         internal unsafe CRecordServiceStatus(ProgScheduler.SRecordServiceStatus* rs)
 		{
             m_StartTime = Module1.GetLocalTimeFromEngineFormat(rs->m_StartTime);
-            m_Duration  = TimeSpan.FromTicks(Module1.iy(&rs->m_Duration));
+            m_Duration  = TimeSpan.FromTicks(Module1.TimeSpanGetValue(&rs->m_Duration));
 			m_Name		= new string(rs->m_Name);
 			m_RecordStatus = new MinoBex.CRecord.CRecordStatus(&rs->m_Status);
 			m_Channel   = new BaseTypes.Channel(&rs->m_Channel);
@@ -236,7 +236,7 @@ namespace Win.Scheduler
             // Engine times pass through GetLocalTimeFromEngineFormat even though the fields are
             // named Utc; the same conversion is used for the last, next and end-of-period times.
             m_UtcStartTime  = Module1.GetLocalTimeFromEngineFormat(it->m_StartTime);
-            m_Duration      = TimeSpan.FromTicks(Module1.iy(&it->m_Duration));
+            m_Duration      = TimeSpan.FromTicks(Module1.TimeSpanGetValue(&it->m_Duration));
 
             m_Name			= new string(it->m_Name);
             m_ChannelID     = new BaseTypes.ChannelID(&it->m_ChannelID);
@@ -304,6 +304,21 @@ namespace Win.Scheduler
         public bool m_bDisabled;
     }
 
+
+    //###################################################################
+    /// <summary>
+    /// The scheduler's six handlers, one function pointer each; the scheduler service calls
+    /// helper->Handler(helper, ...).
+    /// </summary>
+    public struct CBackApiHalpper
+    {
+        public IntPtr DoCommand;
+        public IntPtr DoReminder;
+        public IntPtr SetChannel;
+        public IntPtr UpdateList;
+        public IntPtr Error;
+        public IntPtr RecordEvent;
+    }
 
     //###################################################################
     public class List

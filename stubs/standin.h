@@ -1,0 +1,64 @@
+/* Stand-in for the native TV/tuner engine and the few Windows and C-runtime functions that the
+ * library calls. It is not the engine: it keeps plain in-memory state, and StandIn_... functions
+ * let a test or the example play the hardware's side. Single-threaded: events are fired on the
+ * calling thread. C# char is 16-bit, so strings here are uint16_t. */
+#ifndef STANDIN_H
+#define STANDIN_H
+#include <stdint.h>
+#include <stddef.h>
+
+typedef uint16_t wchar;
+#define CHANNEL_SIZE 1926
+#define DEVICE_ID_SIZE 13
+#define CHANNEL_ID_SIZE 32
+
+struct CFromEngineBackApi;
+typedef struct CFromEngineBackApi Api;
+
+/* One entry per handler of the library, in the order of the C# CFromEngineBackApi. */
+struct CFromEngineBackApi {
+    void (*RecordStatusUpdate)(Api*, int id, uint8_t recording);
+    void (*FilePlaybackStarted)(Api*, int id, const wchar* fname);
+    void (*FilePlaybackFinish)(Api*, int id);
+    void (*AfterChannelChange)(Api*, int id, void* channel);
+    void (*AfterChangeCurrentGraph)(Api*, int id);
+    void (*AfterRenderInit)(Api*, int id);
+    void (*UpdateMuteAndVolume)(Api*, int volume, uint8_t mute);
+    uint8_t (*SendRemoteControlKey)(Api*, const wchar* key);
+    uint8_t (*ChannelChange)(Api*, void* channel_id);
+    int (*GetAllChannels)(Api*, void* result_list);
+    int (*GetRadioAndTVChannels)(Api*, void* result_list);
+    int (*GetTransponderChannels)(Api*, void* result_list);
+    int (*GetCurrentChannelList)(Api*, void* result_list);
+    void (*ReceiveChannelList)(Api*, void* list, int count);
+    void (*CIUpdateMenu)(Api*, void* menu);
+    void (*CIStatusText)(Api*, void* status);
+    void (*CIRequestInput)(Api*, void* request);
+    void (*PmtParserChannelUpdate)(Api*, void* params);
+    void (*PatParserSidListReceive)(Api*, void* params);
+    void (*PatReceiveScannedChannels)(Api*, void* channels, int count);
+    void (*UpdateTunerState)(Api*, void* state);
+    void (*SendM3uSubList)(Api*, const wchar* list);
+    void (*M3uSubListNextItem)(Api*, const wchar* item);
+    void (*TeletextPageUpdated)(Api*, int page, int subpage, int count);
+    void (*EngineRestart)(Api*);
+    void (*EngineLostConnection)(Api*);
+    void (*ScannerEvent)(Api*, void* from, uint8_t after_lock);
+    void (*MosaicImageReceive)(Api*, void* image);
+    void (*TimeShiftOverfill)(Api*, int id);
+    void (*SecondScreenChanged)(Api*, int id, void* rect);
+    void (*EpgEventReceive)(Api*, void* ev);
+    void (*OSDHideWindow)(Api*, int id, void* wnd);
+    void (*RequestPositionerDelay)(Api*, int64_t delay);
+    uint8_t (*RequestLcdInfo)(Api*, int id, void* lcd);
+};
+
+/* The back API handed over by Engine_Start; NULL before start and after stop. */
+extern Api* g_api;
+
+/* Small helpers shared by the stand-in's files. */
+void standin_copy(void* dst, const void* src, size_t n);
+void standin_zero(void* dst, size_t n);
+size_t standin_wlen(const wchar* s);
+
+#endif
