@@ -30,9 +30,24 @@ internal partial class Module1
     internal unsafe delegate void DMosaicEvent(CFromEngineBackApi* backApi, SMosaicImage* mr);
     internal unsafe delegate void DRectEvent(CFromEngineBackApi* backApi, int id, tagRECT* rect);
 
+    // Signatures of the scheduler's handlers, called through Win.Scheduler.CBackApiHalpper.
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe delegate bool DSchedulerCommand(Win.Scheduler.CBackApiHalpper* helper, int ItemID, ProgScheduler.ECommand.Values cmd, char* param);
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe delegate bool DSchedulerReminder(Win.Scheduler.CBackApiHalpper* helper, int ItemID, ProgScheduler.SReminderParams* parameters);
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe delegate bool DSchedulerSetChannel(Win.Scheduler.CBackApiHalpper* helper, int ItemID, ProgScheduler.TSetChannelParams* parameters);
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe delegate bool DSchedulerEvent(Win.Scheduler.CBackApiHalpper* helper);
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe delegate bool DSchedulerError(Win.Scheduler.CBackApiHalpper* helper, int ItemID, ProgScheduler.EErrors.Values er);
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe delegate bool DSchedulerRecordEvent(Win.Scheduler.CBackApiHalpper* helper, [MarshalAs(UnmanagedType.U1)] bool start, TDateTime start_Utctime, ProgScheduler.SItem* Item);
+
     // The delegates stay referenced here for as long as the engine may call them.
     static List<Delegate> m_BackApiDelegates = new List<Delegate>();
     static unsafe CFromEngineBackApi* m_pBackApi = null;
+    static unsafe Win.Scheduler.CBackApiHalpper* m_pSchedulerBackApi = null;
 
     static IntPtr KeepHandler(Delegate d)
     {
@@ -80,5 +95,23 @@ internal partial class Module1
         api->SecondScreenChanged = KeepHandler(new DRectEvent(SecondScreenChanged));
         m_pBackApi = api;
         return api;
+    }
+
+    /// <summary>
+    /// The helper handed to the scheduler at its start: one entry per Scheduler handler, built once.
+    /// </summary>
+    internal static unsafe Win.Scheduler.CBackApiHalpper* GetSchedulerBackApi()
+    {
+        if (m_pSchedulerBackApi != null)
+            return m_pSchedulerBackApi;
+        Win.Scheduler.CBackApiHalpper* helper = (Win.Scheduler.CBackApiHalpper*)Marshal.AllocHGlobal(sizeof(Win.Scheduler.CBackApiHalpper));
+        helper->DoCommand = KeepHandler(new DSchedulerCommand(SchedulerDoCommand));
+        helper->DoReminder = KeepHandler(new DSchedulerReminder(SchedulerDoReminder));
+        helper->SetChannel = KeepHandler(new DSchedulerSetChannel(SchedulerSetChannel));
+        helper->UpdateList = KeepHandler(new DSchedulerEvent(SchedulerUpdateList));
+        helper->Error = KeepHandler(new DSchedulerError(SchedulerError));
+        helper->RecordEvent = KeepHandler(new DSchedulerRecordEvent(SchedulerRecordEvent));
+        m_pSchedulerBackApi = helper;
+        return helper;
     }
 }

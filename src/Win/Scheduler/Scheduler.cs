@@ -324,6 +324,28 @@ namespace Win.Scheduler
     public class List
     {
         //#########################################################
+        /// <summary>
+        /// Creates the scheduler instance; its events reach the application through the engine's
+        /// ISyncController, so the engine is started first.
+        /// </summary>
+        public static unsafe bool Start(SInitParams p)
+        {
+            ProgScheduler.SCreateInstanceParams cp;
+            Module1.memset(&cp, 0, (uint)sizeof(ProgScheduler.SCreateInstanceParams));
+            cp.m_pBackApi = Module1.GetSchedulerBackApi();
+            MinoBex.SafeNativeMethods.ECopy(cp.m_DataPath, p.m_DataPath);
+            cp.m_bPipMode = (byte)(p.m_PipMode ? 1 : 0);
+            cp.m_Mode = (int)p.m_Mode;
+            MinoBex.SafeNativeMethods.ECopy(cp.m_Login, p.m_Login);
+            MinoBex.SafeNativeMethods.ECopy(cp.m_Password, p.m_Password);
+            ProgScheduler.IProgScheduler* ps = null;
+            bool ok = Module1.IProgScheduler_CreateInstance(&cp, &ps);
+            if(ok)
+                Module1.ee = ps;
+            return ok;
+        }
+
+        //#########################################################
         public static unsafe void Done()
         {
             // Safe to call twice: the instance is released once and the handle is then cleared.
