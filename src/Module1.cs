@@ -469,11 +469,11 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "SendMessageW", SetLastError = true)]
-    public static extern unsafe int SendMessageW(HWND__* p0, uint p1, uint p2, int p3);
+    public static extern unsafe int SendMessageW(HWND__* p0, uint p1, uint p2, void* p3);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("user32.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, EntryPoint = "DefWindowProcW", SetLastError = true)]
-    public static extern unsafe int DefWindowProcW(HWND__* p0, uint p1, uint p2, int p3);
+    public static extern unsafe int DefWindowProcW(HWND__* p0, uint p1, uint p2, void* p3);
     [SuppressUnmanagedCodeSecurity]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("msvcrt.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, EntryPoint = "memmove_s", SetLastError = true)]
@@ -755,7 +755,7 @@ internal partial class Module1
         return result;
     }
 
-    internal unsafe static int SendMessage(HWND__* hWnd, uint Msg, uint wParam, int lParam)
+    internal unsafe static int SendMessage(HWND__* hWnd, uint Msg, uint wParam, void* lParam)
     {
         int result = SendMessageW(hWnd, Msg, wParam, lParam);
         return result;
@@ -1480,7 +1480,7 @@ internal partial class Module1
         return num;
     }
 
-    internal unsafe static int CommandWindowProc(HWND__* hwnd, uint uMsg, uint wParam, int lParam)
+    internal unsafe static int CommandWindowProc(HWND__* hwnd, uint uMsg, uint wParam, void* lParam)
     {
         int result = 0;
         string text = null;
@@ -1495,7 +1495,7 @@ internal partial class Module1
         else if (uMsg == 74)
         {
             tagCOPYDATASTRUCT* ptr = (tagCOPYDATASTRUCT*)lParam;
-            text = new string((char*)*(int*)((byte*)ptr + 8));
+            text = new string((char*)*(void**)((byte*)ptr + 8));
             int num = ((System.Windows.Forms.Application.ExecutablePath.ToLower() != text.ToLower()) ? 0 : 1);
             result = num;
         }
