@@ -6,6 +6,10 @@ namespace MinoBex
     {
         internal const string ClassName = "MeldaTraCommandWindow";
 
+        internal unsafe delegate int DWndProc(HWND__* hwnd, uint uMsg, uint wParam, void* lParam);
+        // Kept referenced for as long as the registered class may call it.
+        static unsafe readonly DWndProc m_WndProc = Module1.CommandWindowProc;
+
         /// <summary>
         /// Destroys the command window and unregisters its class.
         /// </summary>

@@ -48,6 +48,31 @@ namespace MinoBex
 
         internal unsafe HWND__* m_hHwnd = null;
         internal static bool m_bSecondCopyPressent = false;
+
+        /// <summary>
+        /// Where a copy's window already exists, hands it CommandLine (WM_SETTEXT) and marks this
+        /// copy as the second; else registers the class and creates the window that receives them.
+        /// </summary>
+        public unsafe CMeldaTraCommandWindow(string CommandLine)
+        {
+            fixed (char* name = ClassName)
+            {
+                HWND__* hwnd = Module1.FindWindowExW(null, null, name, null);
+                m_bSecondCopyPressent = hwnd != null;
+                if (m_bSecondCopyPressent)
+                {
+                    fixed (char* text = CommandLine)
+                        Module1.SendMessage(hwnd, 12, 0, text);
+                    return;
+                }
+                tagWNDCLASSW wc = new tagWNDCLASSW();
+                wc.lpfnWndProc = Marshal.GetFunctionPointerForDelegate(m_WndProc).ToPointer();
+                wc.hInstance = Module1.GetModuleHandleW(null);
+                wc.lpszClassName = name;
+                Module1.RegisterClassW(&wc);
+                m_hHwnd = Module1.CreateWindowExW(0, name, name, 0, 0, 0, 0, 0, null, null, wc.hInstance, null);
+            }
+        }
         
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool TRUE)
         {
