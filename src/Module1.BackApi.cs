@@ -29,6 +29,7 @@ internal partial class Module1
     internal unsafe delegate void DScannerEvent(CFromEngineBackApi* backApi, void* from, [MarshalAs(UnmanagedType.U1)] bool after_lock);
     internal unsafe delegate void DMosaicEvent(CFromEngineBackApi* backApi, SMosaicImage* mr);
     internal unsafe delegate void DRectEvent(CFromEngineBackApi* backApi, int id, tagRECT* rect);
+    internal unsafe delegate void DOSDWindowEvent(CFromEngineBackApi* backApi, int id, void* wnd);
 
     // The delegates stay referenced here for as long as the engine may call them.
     static List<Delegate> m_BackApiDelegates = new List<Delegate>();
@@ -78,6 +79,7 @@ internal partial class Module1
         api->MosaicImageReceive = KeepHandler(new DMosaicEvent(MosaicImageReceive));
         api->TimeShiftOverfill = KeepHandler(new DGraphEvent(TimeShiftOverfill));
         api->SecondScreenChanged = KeepHandler(new DRectEvent(SecondScreenChanged));
+        api->OSDHideWindow = KeepHandler(new DOSDWindowEvent(OSDHideWindow));
         m_pBackApi = api;
         return api;
     }

@@ -1446,6 +1446,21 @@ internal partial class Module1
     }
 
     /// <summary>
+    /// The window pointer is passed on as the long id that COSD.CreateWindow returned.
+    /// </summary>
+    internal unsafe static void OSDHideWindow(CFromEngineBackApi* backApi, int id, void* wnd)
+    {
+        object[] val = null;
+        if (COSD.OnHideWindow != null && (object)Engine.m_pSyncControl != null)
+        {
+            val = new object[2];
+            val[0] = new CGraph(id);
+            val[1] = (long)wnd;
+            Engine.m_pSyncControl.SyncController_BeginInvoke(COSD.OnHideWindow, val);
+        }
+    }
+
+    /// <summary>
     /// The channel record sits at offset 0 of TSetChannelParams, so the whole leading 1926 bytes
     /// are reset.
     /// </summary>

@@ -108,8 +108,25 @@ public struct TRecordSettings
 [StructLayout(LayoutKind.Sequential, Size = 544)]
 public struct TRecordStatus { }
 
-[StructLayout(LayoutKind.Sequential, Size = 252)]
-public struct TOSDSettings { }
+[StructLayout(LayoutKind.Explicit, Size = 252)]
+public struct TOSDSettings
+{
+    [FieldOffset(0)] public byte m_bEnabled;
+    [FieldOffset(1)] public byte m_bHdMode;
+    [FieldOffset(2)] public byte m_bHDModePossible;
+    [FieldOffset(4)] public TTimeSpan m_ShowTime;
+    [FieldOffset(12)] public byte m_bSubtitleEnabled;
+    [FieldOffset(13)] public byte m_bKeepOSDRatio;
+    [FieldOffset(14)] public byte m_bGuiMode;
+    [FieldOffset(16)] public tagRECT m_SdSubtitlesRect;
+    [FieldOffset(32)] public tagRECT m_HdSubtitlesRect;
+    [FieldOffset(48)] public tagLOGFONTW m_SdSubtitlesFont;
+    [FieldOffset(140)] public tagLOGFONTW m_HdSubtitlesFont;
+    [FieldOffset(232)] public int m_SubtitlesColor;
+    [FieldOffset(236)] public int m_SubtitlesBackColor;
+    [FieldOffset(240)] public int m_TransparencyColor;
+    [FieldOffset(244)] public TTimeSpan m_SubtitlesDelay;
+}
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
 public unsafe struct TDeviceInfo
@@ -286,7 +303,15 @@ public struct SRemoteControlSettings { }
 [StructLayout(LayoutKind.Sequential, Size = 1)] public struct TRFScan { }
 [StructLayout(LayoutKind.Sequential, Size = 1)] public struct TMediaChannelStatus { }
 [StructLayout(LayoutKind.Sequential, Size = 1)] public struct TCreateVideoWindowParams { }
-[StructLayout(LayoutKind.Sequential, Size = 1)] public struct TCreateOSDWindowParams { }
+
+[StructLayout(LayoutKind.Sequential, Pack = 1)]
+public unsafe struct TCreateOSDWindowParams
+{
+    public tagRECT m_Rect;
+    public byte m_bDialog;
+    public char* m_Name;
+    public int m_Transparency;
+}
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]
 public unsafe struct TPreinitializationParams

@@ -854,6 +854,26 @@ namespace MinoBex
                 return Module1.OSD_GetMaxWindowCount( m_pOwner.m_GraphID.GetID() );
             }
         /// <summary>
+        /// create OSD window on the owner's graph
+        /// </summary>
+        /// <param name="p"></param>
+        /// <returns>window id for Draw, Show and Destroy; 0 if the engine did not create it</returns>
+        unsafe public long CreateWindow( OSDWindowParams p )
+            {
+            TCreateOSDWindowParams c;
+            c.m_Rect.left = p.Left;
+            c.m_Rect.top = p.Top;
+            c.m_Rect.right = p.Right;
+            c.m_Rect.bottom = p.Bottom;
+            c.m_bDialog = (byte)(p.bDialog ? 1 : 0);
+            c.m_Transparency = p.m_Transparency;
+            fixed (char* name = p.Name)
+                {
+                c.m_Name = name;
+                return (long)Module1.OSD_AddWindow( m_pOwner.m_GraphID.GetID(), &c );
+                }
+            }
+        /// <summary>
         /// These static caches are shared by every window and graph. IsSubtitleEnabled and
         /// IsGuiMode return them without asking the engine, so they are only as current as the last
         /// assignment.
@@ -938,6 +958,102 @@ namespace MinoBex
         /// Transparency color
         /// </summary>
         public Color m_TransparencyColor;
+
+            internal void FromEngine( TOSDSettings* c )
+                {
+                m_bEnabled = c->m_bEnabled != 0;
+                m_bHdMode = c->m_bHdMode != 0;
+                m_bHDModePossible = c->m_bHDModePossible != 0;
+                m_ShowTime = TimeSpan.FromMilliseconds(Module1.TimeSpanGetMilliseconds(&c->m_ShowTime));
+                m_SubtitlesDelay = TimeSpan.FromMilliseconds(Module1.TimeSpanGetMilliseconds(&c->m_SubtitlesDelay));
+                m_bSubtitleEnabled = c->m_bSubtitleEnabled != 0;
+                m_bKeepOSDRatio = c->m_bKeepOSDRatio != 0;
+                m_bGuiMode = c->m_bGuiMode != 0;
+                m_SdSubtitlesRect = Rectangle.FromLTRB(c->m_SdSubtitlesRect.left, c->m_SdSubtitlesRect.top, c->m_SdSubtitlesRect.right, c->m_SdSubtitlesRect.bottom);
+                m_HdSubtitlesRect = Rectangle.FromLTRB(c->m_HdSubtitlesRect.left, c->m_HdSubtitlesRect.top, c->m_HdSubtitlesRect.right, c->m_HdSubtitlesRect.bottom);
+                m_SdSubtitlesFont = FontFromEngine(&c->m_SdSubtitlesFont);
+                m_HdSubtitlesFont = FontFromEngine(&c->m_HdSubtitlesFont);
+                m_SubtitlesColor = Color.FromArgb(c->m_SubtitlesColor);
+                m_SubtitlesBackColor = Color.FromArgb(c->m_SubtitlesBackColor);
+                m_TransparencyColor = Color.FromArgb(c->m_TransparencyColor);
+                }
+
+            internal void ToEngine( TOSDSettings* c )
+                {
+                c->m_bEnabled = (byte)(m_bEnabled ? 1 : 0);
+                c->m_bHdMode = (byte)(m_bHdMode ? 1 : 0);
+                c->m_bHDModePossible = (byte)(m_bHDModePossible ? 1 : 0);
+                Module1.TimeSpanFromMilliseconds(&c->m_ShowTime, (long)m_ShowTime.TotalMilliseconds);
+                Module1.TimeSpanFromMilliseconds(&c->m_SubtitlesDelay, (long)m_SubtitlesDelay.TotalMilliseconds);
+                c->m_bSubtitleEnabled = (byte)(m_bSubtitleEnabled ? 1 : 0);
+                c->m_bKeepOSDRatio = (byte)(m_bKeepOSDRatio ? 1 : 0);
+                c->m_bGuiMode = (byte)(m_bGuiMode ? 1 : 0);
+                c->m_SdSubtitlesRect.left = m_SdSubtitlesRect.Left; c->m_SdSubtitlesRect.top = m_SdSubtitlesRect.Top;
+                c->m_SdSubtitlesRect.right = m_SdSubtitlesRect.Right; c->m_SdSubtitlesRect.bottom = m_SdSubtitlesRect.Bottom;
+                c->m_HdSubtitlesRect.left = m_HdSubtitlesRect.Left; c->m_HdSubtitlesRect.top = m_HdSubtitlesRect.Top;
+                c->m_HdSubtitlesRect.right = m_HdSubtitlesRect.Right; c->m_HdSubtitlesRect.bottom = m_HdSubtitlesRect.Bottom;
+                FontToEngine(m_SdSubtitlesFont, &c->m_SdSubtitlesFont);
+                FontToEngine(m_HdSubtitlesFont, &c->m_HdSubtitlesFont);
+                c->m_SubtitlesColor = m_SubtitlesColor.ToArgb();
+                c->m_SubtitlesBackColor = m_SubtitlesBackColor.ToArgb();
+                c->m_TransparencyColor = m_TransparencyColor.ToArgb();
+                }
+
+            // A null font leaves the LOGFONT empty, and an empty face name reads back as null.
+            static void FontToEngine( Font f, tagLOGFONTW* lf )
+                {
+                if (f == null) return;
+                object o = *lf;
+                f.ToLogFont(o);
+                *lf = (tagLOGFONTW)o;
+                }
+
+            // Font.FromLogFont under Mono accepts only its own LOGFONT type, so the font is built
+            // from the LOGFONT's face name, height in pixels and style flags.
+            static Font FontFromEngine( tagLOGFONTW* lf )
+                {
+                if (lf->lfFaceName[0] == 0) return null;
+                FontStyle style = FontStyle.Regular;
+                if (lf->lfWeight > 400) style |= FontStyle.Bold;
+                if (lf->lfItalic != 0) style |= FontStyle.Italic;
+                if (lf->lfUnderline != 0) style |= FontStyle.Underline;
+                if (lf->lfStrikeOut != 0) style |= FontStyle.Strikeout;
+                return new Font(new String(lf->lfFaceName), Math.Abs(lf->lfHeight), style, GraphicsUnit.Pixel);
+                }
+            }
+
+        /// <summary>
+        /// read OSD settings; also refreshes IsSubtitleEnabled and IsGuiMode
+        /// </summary>
+        /// <returns>null if the engine gave none</returns>
+        unsafe static public COSDSettings GetSettings()
+            {
+            TOSDSettings s;
+            Module1.InitOSDSettings(&s);
+            if (!Module1.OSD_GetSettings(&s, false))
+                return null;
+            COSDSettings c = new COSDSettings();
+            c.FromEngine(&s);
+            m_bIsSubtitleEnabledCache = c.m_bSubtitleEnabled;
+            m_bIsGuiModeCache = c.m_bGuiMode;
+            return c;
+            }
+
+        /// <summary>
+        /// write OSD settings; when the engine takes them, IsSubtitleEnabled and IsGuiMode follow
+        /// </summary>
+        unsafe static public bool SetSettings( COSDSettings c )
+            {
+            TOSDSettings s;
+            Module1.InitOSDSettings(&s);
+            c.ToEngine(&s);
+            bool b = Module1.OSD_SetSettings(&s);
+            if (b)
+                {
+                m_bIsSubtitleEnabledCache = c.m_bSubtitleEnabled;
+                m_bIsGuiModeCache = c.m_bGuiMode;
+                }
+            return b;
             }
 
         /// <summary>
