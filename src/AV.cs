@@ -321,6 +321,7 @@ namespace MinoBex
 
         #region Playback ...
 
+        public static unsafe bool Play(String fileName) { fixed (char* p = fileName) { bool b = Module1.Playback_Play(p); return b; } }
         public static bool IsFile() { bool b = Module1.Playback_IsFile(); return b; }
         public static void Pause() { Module1.Playback_Pause(); }
         public static void Stop() { Module1.Playback_Stop(); }

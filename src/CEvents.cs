@@ -143,6 +143,19 @@ namespace MinoBex
             return k;
         }
 
+        /// <summary>
+        /// Tunes ch in the graph that mode picks (Normal: the current graph) and returns that
+        /// graph; the invalid graph when the engine cannot.
+        /// </summary>
+        public static unsafe CGraph SetChannel(BaseTypes.Channel ch, ESetChildChannelMode mode)
+        {
+            TSetChannelParams p;
+            Module1.InitSetChannelParams(&p);
+            ch.ToEngineFormat(&p.m_Channel);
+            p.m_Mode = (int)mode;
+            return new CGraph(Module1.Engine_SetChannel(&p));
+        }
+
         public static unsafe BaseTypes.Channel GetCurrentChannel() {
             ChListFormat.TChannelInfoStruct* c = (ChListFormat.TChannelInfoStruct*)Module1.Engine_GetCurrentChannel(0);
             // A null native channel pointer yields a null Channel instead of an exception.

@@ -285,7 +285,7 @@ public struct SRemoteControlSettings { }
 [StructLayout(LayoutKind.Sequential, Size = 1)] public struct TEnumDsFilter { }
 [StructLayout(LayoutKind.Sequential, Size = 1)] public struct TRFScan { }
 [StructLayout(LayoutKind.Sequential, Size = 1)] public struct TMediaChannelStatus { }
-[StructLayout(LayoutKind.Sequential, Size = 1)] public struct TCreateVideoWindowParams { }
+[StructLayout(LayoutKind.Sequential)] public unsafe struct TCreateVideoWindowParams { public int m_Graph; public HWND__* m_hParent; }
 [StructLayout(LayoutKind.Sequential, Size = 1)] public struct TCreateOSDWindowParams { }
 
 [StructLayout(LayoutKind.Sequential, Pack = 1)]

@@ -258,6 +258,19 @@ namespace MinoBex
             }
 
         /// <summary>
+        /// start recording into the file
+        /// </summary>
+        /// <param name="fileName"></param>
+        /// <returns></returns>
+        unsafe public bool Start( String fileName )
+            {
+            fixed ( char* p = fileName )
+                {
+                return (Module1.Record_Start( m_Owner.GetID(), p ));
+                }
+            }
+
+        /// <summary>
         /// stop recording
         /// </summary>
         /// <returns></returns>
@@ -1049,6 +1062,22 @@ namespace MinoBex
          {
          // this feature doesnot implement
          }
+
+        /// <summary>
+        /// create the window of this graph into the parent window; the tag is kept for the caller
+        /// </summary>
+        /// <param name="parent"></param>
+        /// <param name="tag"></param>
+        /// <returns></returns>
+        unsafe public bool Create( IntPtr parent, object tag )
+            {
+            TCreateVideoWindowParams p;
+            p.m_Graph = m_GraphID.GetID();
+            p.m_hParent = (HWND__*)parent.ToPointer();
+            m_Parent = parent;
+            m_Tag = tag;
+            return (Module1.VideoWindow_Create( &p ));
+            }
 
         /// <summary>
         /// get parent windows pointer
