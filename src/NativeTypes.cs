@@ -20,8 +20,18 @@ public struct TSetChannelParams
     [FieldOffset(1926)] public int m_Mode;
 }
 
-[StructLayout(LayoutKind.Sequential, Size = 1319)]
-public struct TTransponderInfo4 { }
+// The device ID is at 0; the tuning fields sit where InitTransponderInfo resets them.
+[StructLayout(LayoutKind.Explicit, Size = 1319)]
+public struct TTransponderInfo4
+{
+    [FieldOffset(269)] public int m_Frequency;
+    [FieldOffset(273)] public int m_SymbolRate;
+    [FieldOffset(277)] public byte m_IsVertPol;
+    [FieldOffset(278)] public int m_Modulation;
+    [FieldOffset(282)] public int m_FEC;
+    [FieldOffset(1310)] public int m_RollOff;
+    [FieldOffset(1314)] public int m_Pilot;
+}
 
 [StructLayout(LayoutKind.Sequential, Size = 3318)]
 public struct TSetTransponderParams { }
@@ -232,6 +242,11 @@ public unsafe struct TCreateScannerEnvironmentParams
     public struct TChannelsBuffer { }
     [StructLayout(LayoutKind.Sequential, Size = 1926)]
     public struct TChannel { }
+    public byte m_bExclusiveMode;
+    public byte m_bSingleServiceMode;
+    public byte m_bAsyncMode;
+    public TChannelsBuffer* m_pBuffer;
+    public int m_BufferSize;
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 72)]

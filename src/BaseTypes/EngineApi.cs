@@ -733,6 +733,52 @@ namespace MinoBex
             }
 
         /// <summary>
+        /// Creates the scanner environment with the constructor's modes and a channels buffer that
+        /// the engine fills: a page-file mapping with room for 4096 channels and 1024
+        /// delivery-system records
+        /// </summary>
+        /// <returns></returns>
+        unsafe public bool CreateEnvironment( )
+            {
+            TCreateScannerEnvironmentParams p;
+            m_BufferSize = 12 + 4096 * 1926 + 1024 * 800;
+            m_hSharedMemory = Module1.CreateFileMappingW( (void *)(-1), null, 4, 0, (uint)m_BufferSize, null );
+            m_pBuffer = (TCreateScannerEnvironmentParams.TChannelsBuffer *)Module1.MapViewOfFile( m_hSharedMemory, 2, 0, 0, (uint)m_BufferSize );
+            Module1.memset( &p, 0, (uint)sizeof(TCreateScannerEnvironmentParams) );
+            p.m_bExclusiveMode = (byte)(m_bExclusiveMode ? 1 : 0);
+            p.m_bSingleServiceMode = (byte)(m_bSingleServiceMode ? 1 : 0);
+            p.m_bAsyncMode = (byte)(m_bAsyncMode ? 1 : 0);
+            p.m_pBuffer = m_pBuffer;
+            p.m_BufferSize = m_BufferSize;
+            m_pEnvironment = Module1.Scanner_CreateEnvironment( &p );
+            return m_pEnvironment != null;
+            }
+
+        /// <summary>
+        /// Scans one transponder; its channels and delivery systems are then read with
+        /// GetChannelsAfterScan and GetDeliverySystemInfoList
+        /// </summary>
+        /// <param name="ti">Transponder</param>
+        /// <param name="bAppend">Keep the results of the previous scans</param>
+        /// <returns>Channel count in the buffer, negative when the scan failed</returns>
+        unsafe public int ScanTransponder( CTransponderInfo ti, bool bAppend )
+            {
+            TTransponderInfo4 info;
+            Module1.memset( &info, 0, (uint)sizeof(TTransponderInfo4) );
+            Module1.InitTransponderInfo( &info );
+            ti.m_DeviceID.ToEngineFormat( &info );
+            info.m_Frequency = ti.m_Frequency;
+            info.m_SymbolRate = ti.m_SymbolRate;
+            info.m_IsVertPol = (byte)(ti.m_IsVertPol ? 1 : 0);
+            info.m_Modulation = (int)ti.m_Modulation;
+            info.m_FEC = (int)ti.m_FEC;
+            info.m_RollOff = (int)ti.m_RollOff;
+            info.m_Pilot = (int)ti.m_Pilot;
+            m_ResultChannelCount = Module1.Scanner_ScanTrasponder( m_pEnvironment, &info, bAppend );
+            return m_ResultChannelCount;
+            }
+
+        /// <summary>
         /// get list of transponders playload
         /// </summary>
         /// <returns></returns>
