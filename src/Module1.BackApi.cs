@@ -29,6 +29,10 @@ internal partial class Module1
     internal unsafe delegate void DScannerEvent(CFromEngineBackApi* backApi, void* from, [MarshalAs(UnmanagedType.U1)] bool after_lock);
     internal unsafe delegate void DMosaicEvent(CFromEngineBackApi* backApi, SMosaicImage* mr);
     internal unsafe delegate void DRectEvent(CFromEngineBackApi* backApi, int id, tagRECT* rect);
+    internal unsafe delegate void DEpgEvent(CFromEngineBackApi* backApi, SEpgEvent* ev, [MarshalAs(UnmanagedType.U1)] bool from_eit, [MarshalAs(UnmanagedType.U1)] bool is_clip);
+    internal unsafe delegate void DDelayEvent(CFromEngineBackApi* backApi, long delay);
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe delegate bool DLcdEvent(CFromEngineBackApi* backApi, int id, SLcdInfo* lcd);
 
     // The delegates stay referenced here for as long as the engine may call them.
     static List<Delegate> m_BackApiDelegates = new List<Delegate>();
@@ -78,6 +82,9 @@ internal partial class Module1
         api->MosaicImageReceive = KeepHandler(new DMosaicEvent(MosaicImageReceive));
         api->TimeShiftOverfill = KeepHandler(new DGraphEvent(TimeShiftOverfill));
         api->SecondScreenChanged = KeepHandler(new DRectEvent(SecondScreenChanged));
+        api->EpgEventReceive = KeepHandler(new DEpgEvent(EpgEventReceive));
+        api->RequestPositionerDelay = KeepHandler(new DDelayEvent(RequestPositionerDelay));
+        api->RequestLcdInfo = KeepHandler(new DLcdEvent(RequestLcdInfo));
         m_pBackApi = api;
         return api;
     }

@@ -1405,11 +1405,11 @@ internal partial class Module1
     {
         if (Engine.OnMosaicImageReceive != null)
         {
-            // The bitmap handle is read as a 32-bit int. A zero handle gives a null bitmap, and
+            // The bitmap handle is read pointer-sized. A zero handle gives a null bitmap, and
             // the result code at offset 0 is still passed on.
-            int hbitmap = *(int*)((byte*)mr + 36);
+            IntPtr hbitmap = *(IntPtr*)((byte*)mr + 36);
             // FromHbitmap creates a managed copy of the image.
-            Bitmap bitmap = ((hbitmap == 0) ? null : Image.FromHbitmap(new IntPtr(hbitmap)));
+            Bitmap bitmap = ((hbitmap == IntPtr.Zero) ? null : Image.FromHbitmap(hbitmap));
             ChannelID channelID = new ChannelID((void*)((byte*)mr + 4));
             Engine.OnMosaicImageReceive((Mosaic.EResult)(*(int*)mr), channelID, bitmap);
         }
@@ -1443,6 +1443,59 @@ internal partial class Module1
             }
             Engine.m_pSyncControl.SyncController_BeginInvoke(Engine.OnSecondScreenChanged, val);
         }
+    }
+
+    /// <summary>
+    /// Every event received is counted, with or without a callback. The TID and NID are those of
+    /// the event's channel ID.
+    /// </summary>
+    internal unsafe static void EpgEventReceive(CFromEngineBackApi* backApi, SEpgEvent* ev, bool from_eit, bool is_clip)
+    {
+        EPGStreamManager.NewEpgEventParams id;
+        EPGStreamManager.TotalReceivedCounter++;
+        if (EPGStreamManager.OnEpgRecordUpdate != null)
+        {
+            id = new EPGStreamManager.NewEpgEventParams();
+            id.ChannelID = new ChannelID((void*)&ev->m_ChannelID);
+            id.TID = id.ChannelID.m_TID;
+            id.NID_SourceID = id.ChannelID.m_NID;
+            id.FromEIT = from_eit;
+            id.IsClip = is_clip;
+            EPGStreamManager.OnEpgRecordUpdate(id, EPGStreamManager.EpgFromEngine(ev));
+        }
+    }
+
+    /// <summary>
+    /// The delay comes as a TTimeSpan value: 100 ns ticks.
+    /// </summary>
+    internal unsafe static void RequestPositionerDelay(CFromEngineBackApi* backApi, long delay)
+    {
+        object[] val = null;
+        if (Engine.OnRequestPositionerDelay != null && (object)Engine.m_pSyncControl != null)
+        {
+            val = new object[1];
+            val[0] = System.TimeSpan.FromTicks(delay);
+            Engine.m_pSyncControl.SyncController_Invoke(Engine.OnRequestPositionerDelay, val);
+        }
+    }
+
+    /// <summary>
+    /// The fields the application filled go back to the engine in its record, whatever the
+    /// answer. Returns false when no handler is attached.
+    /// </summary>
+    internal unsafe static bool RequestLcdInfo(CFromEngineBackApi* backApi, int id, SLcdInfo* lcd)
+    {
+        bool result = false;
+        LcdSomeFields fields = null;
+        if (Engine.OnRequstLcdInfo != null)
+        {
+            fields = new LcdSomeFields();
+            result = Engine.OnRequstLcdInfo(new CGraph(id), fields);
+            SafeNativeMethods.ECopy(lcd->m_Text, fields.m_Text);
+            ConvertToEngineDateTimt(&lcd->m_UtcTime, fields.m_UtcTime);
+            InitTimeSpan(&lcd->m_Duration, fields.m_Duration.Ticks);
+        }
+        return result;
     }
 
     /// <summary>

@@ -222,6 +222,17 @@ public unsafe struct SEpgEvent
     public SExtText m_ExtStr;
 }
 
+/// <summary>
+/// The LCD fields that the application hands back to the engine.
+/// </summary>
+[StructLayout(LayoutKind.Sequential, Pack = 1)]
+public unsafe struct SLcdInfo
+{
+    public fixed char m_Text[256];
+    public TDateTime m_UtcTime;
+    public TTimeSpan m_Duration;
+}
+
 [StructLayout(LayoutKind.Sequential, Size = 800)]
 public struct SNitDeliverySystemInfo { }
 

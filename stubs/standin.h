@@ -47,7 +47,7 @@ struct CFromEngineBackApi {
     void (*MosaicImageReceive)(Api*, void* image);
     void (*TimeShiftOverfill)(Api*, int id);
     void (*SecondScreenChanged)(Api*, int id, void* rect);
-    void (*EpgEventReceive)(Api*, void* ev);
+    void (*EpgEventReceive)(Api*, void* ev, uint8_t from_eit, uint8_t is_clip);
     void (*OSDHideWindow)(Api*, int id, void* wnd);
     void (*RequestPositionerDelay)(Api*, int64_t delay);
     uint8_t (*RequestLcdInfo)(Api*, int id, void* lcd);
