@@ -61,6 +61,19 @@ uint8_t Engine_Stop(void)
     return 1;
 }
 
+/* The application state last reported (EApplicationState2: 1 suspend ... 6 session closing);
+ * an unknown one is refused. */
+static int g_app_state;
+
+uint8_t Engine_ChangingApplicationState(int state)
+{
+    if (state < 1 || state > 6) return 0;
+    g_app_state = state;
+    return 1;
+}
+
+int StandIn_ApplicationState(void) { return g_app_state; }
+
 uint8_t Engine_Finalization(void)
 {
     if (g_started) Engine_Stop();
