@@ -44,6 +44,10 @@ internal partial class Module1
     internal unsafe delegate bool DSchedulerError(Win.Scheduler.CBackApiHalpper* helper, int ItemID, ProgScheduler.EErrors.Values er);
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe delegate bool DSchedulerRecordEvent(Win.Scheduler.CBackApiHalpper* helper, [MarshalAs(UnmanagedType.U1)] bool start, TDateTime start_Utctime, ProgScheduler.SItem* Item);
+    internal unsafe delegate void DEpgEvent(CFromEngineBackApi* backApi, SEpgEvent* ev, [MarshalAs(UnmanagedType.U1)] bool from_eit, [MarshalAs(UnmanagedType.U1)] bool is_clip);
+    internal unsafe delegate void DDelayEvent(CFromEngineBackApi* backApi, long delay);
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe delegate bool DLcdEvent(CFromEngineBackApi* backApi, int id, SLcdInfo* lcd);
 
     // The delegates stay referenced here for as long as the engine may call them.
     static List<Delegate> m_BackApiDelegates = new List<Delegate>();
@@ -95,6 +99,9 @@ internal partial class Module1
         api->TimeShiftOverfill = KeepHandler(new DGraphEvent(TimeShiftOverfill));
         api->SecondScreenChanged = KeepHandler(new DRectEvent(SecondScreenChanged));
         api->OSDHideWindow = KeepHandler(new DOSDWindowEvent(OSDHideWindow));
+        api->EpgEventReceive = KeepHandler(new DEpgEvent(EpgEventReceive));
+        api->RequestPositionerDelay = KeepHandler(new DDelayEvent(RequestPositionerDelay));
+        api->RequestLcdInfo = KeepHandler(new DLcdEvent(RequestLcdInfo));
         m_pBackApi = api;
         return api;
     }
