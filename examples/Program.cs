@@ -38,6 +38,15 @@ namespace MinoBex.Example
             Console.WriteLine("key handled: " + (StandIn_RemoteKey("Ok") != 0));
             CPluginMenuItem menu = CPluginMenuItem.GetPluginsMenuTree();
             Console.WriteLine("plugin menu: " + (menu == null ? CPluginMenuItem.NoPluginsCaption : menu.m_SubItems.Length + " items"));
+            Engine.OnAfterChannelChange = (graph, ch, file, isFile) => Console.WriteLine("channel SID " + ch.m_ID.m_SID + " set on graph " + graph.Debug_GetIDValue());
+            BaseTypes.Channel channel = new BaseTypes.Channel();
+            channel.m_ID.m_SID = 101;
+            CGraph tv = Engine.SetChannel(channel, ESetChildChannelMode.Normal);
+            Console.WriteLine("current channel SID: " + Engine.GetCurrentChannel().m_ID.m_SID);
+            AV.SetVolume2(80, false);
+            Engine.OnRecordStatusUpdate = (graph, recording) => Console.WriteLine("recording on graph " + graph.Debug_GetIDValue() + ": " + recording);
+            Console.WriteLine("recording started: " + tv.Record.Start("news.ts") + ", any recording: " + CRecord.IsAnyRecording());
+            Console.WriteLine("recording stopped: " + tv.Record.Stop());
             Console.WriteLine("WM_USER(3, 4) answer: " + Engine.SendWmUser(new IntPtr(3), new IntPtr(4)));
             Console.WriteLine("minimization accepted: " + Engine.ChangingApplicationState(EApplicationState2.Minimization));
             Engine.Stop();
