@@ -80,6 +80,19 @@ static Graph* current_or_open(void)
     return g ? g : open_graph();
 }
 
+/* For the other parts of the stand-in; see standin.h. */
+int standin_graph_id(int id)
+{
+    Graph* g = graph(id);
+    return g ? g->id : 0;
+}
+
+const uint8_t* standin_graph_device(int id)
+{
+    Graph* g = graph(id);
+    return g && g->has_channel ? g->channel.device : NULL;
+}
+
 /* Channels and graphs */
 int Engine_SetChannel(TSetChannelParams* p)
 {

@@ -61,4 +61,9 @@ void standin_copy(void* dst, const void* src, size_t n);
 void standin_zero(void* dst, size_t n);
 size_t standin_wlen(const wchar* s);
 
+/* The graphs (graphs.c); graph 0 names the current graph. The real id of a graph, 0 when there
+ * is none; the device ID (DEVICE_ID_SIZE bytes) of a graph's channel, NULL without one. */
+int standin_graph_id(int id);
+const uint8_t* standin_graph_device(int id);
+
 #endif
