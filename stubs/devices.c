@@ -1,12 +1,11 @@
 /* Stand-in for the engine's devices (not the engine): the CAM slots with their menus, the
- * tuners with their attributes and signal state, and the graphs' devices. StandIn_... calls play
- * the hardware's side; see standin.h. */
+ * tuners with their attributes and signal state; a graph's device is that of its channel
+ * (graphs.c). StandIn_... calls play the hardware's side; see standin.h. */
 #include "standin.h"
 
 #define MAX_SLOTS 4
 #define MAX_ITEMS 16
 #define MAX_DEVICES 8
-#define MAX_GRAPHS 8
 #define STATE_SIZE 72
 
 #pragma pack(push, 1)
@@ -52,8 +51,6 @@ static struct {
     TDeviceTunerState state;
 } g_devices[MAX_DEVICES];
 
-static struct { int used, open, has_device; int32_t id; TDeviceID device; } g_graphs[MAX_GRAPHS];
-
 static void copy_text(wchar* dst, const wchar* src)
 {
     size_t n = src ? standin_wlen(src) : 0;
@@ -67,29 +64,14 @@ static int same_id(const TDeviceID* a, const TDeviceID* b)
     return a->dll == b->dll && a->type == b->type && a->sub == b->sub;
 }
 
-static int find_graph(int32_t id, int add)
-{
-    int i, spare = -1;
-    for (i = 0; i < MAX_GRAPHS; i++) {
-        if (g_graphs[i].used && g_graphs[i].id == id) return i;
-        if (!g_graphs[i].used && spare < 0) spare = i;
-    }
-    if (!add || spare < 0) return -1;
-    standin_zero(&g_graphs[spare], sizeof g_graphs[spare]);
-    g_graphs[spare].used = 1;
-    g_graphs[spare].id = id;
-    return spare;
-}
-
 /* The empty ID stands for the device of the current graph (graph 0). */
 static int find_device(const TDeviceID* id, int add)
 {
     static const TDeviceID empty;
-    int i, spare = -1, g;
+    int i, spare = -1;
     if (!add && same_id(id, &empty)) {
-        g = find_graph(0, 0);
-        if (g < 0 || !g_graphs[g].has_device) return -1;
-        id = &g_graphs[g].device;
+        id = (const TDeviceID*)standin_graph_device(0);
+        if (!id) return -1;
     }
     for (i = 0; i < MAX_DEVICES; i++) {
         if (g_devices[i].used && same_id(&g_devices[i].id, id)) return i;
@@ -238,36 +220,17 @@ uint8_t Device_GetSignalState(TDeviceTunerState* st)
     return 1;
 }
 
-/* Graphs: which device a graph uses, and whether it is open. */
-uint8_t StandIn_SetGraphDevice(int graph, int dll, int8_t type, int64_t sub)
-{
-    TDeviceID id = { dll, type, sub };
-    int g = find_graph(graph, 1);
-    if (g < 0) return 0;
-    g_graphs[g].device = id;
-    g_graphs[g].has_device = 1;
-    return 1;
-}
-
-uint8_t StandIn_SetGraphOpen(int graph, uint8_t open)
-{
-    int g = find_graph(graph, 1);
-    if (g < 0) return 0;
-    g_graphs[g].open = open;
-    return 1;
-}
-
+/* Graphs: the device of a graph's channel; the filter manager tree of an existing graph. */
 uint8_t Engine_GetDeviceOfGraph(int graph, TDeviceID* id)
 {
-    int g = find_graph(graph, 0);
-    if (g < 0 || !g_graphs[g].has_device) return 0;
-    *id = g_graphs[g].device;
+    const uint8_t* dev = standin_graph_device(graph);
+    if (!dev) return 0;
+    standin_copy(id, dev, DEVICE_ID_SIZE);
     return 1;
 }
 
 uint8_t Debug_ShowFilerManagerTree(int graph, void* wnd)
 {
-    int g = find_graph(graph, 0);
     (void)wnd;
-    return (uint8_t)(g >= 0 && g_graphs[g].open);
+    return (uint8_t)(standin_graph_id(graph) != 0);
 }

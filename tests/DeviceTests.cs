@@ -16,14 +16,17 @@ namespace MinoBex.Tests
             int levelPercent, int levelMDecibel, int quality, long traffic, int network, byte error);
         [DllImport(StandIn.Lib)]
         static extern byte StandIn_UpdateTunerState(int dll, sbyte type, long sub, int size);
-        [DllImport(StandIn.Lib)]
-        static extern byte StandIn_SetGraphDevice(int graph, int dll, sbyte type, long sub);
-        [DllImport(StandIn.Lib)]
-        static extern byte StandIn_SetGraphOpen(int graph, byte open);
 
         const long Sub = 0x123456789A;
         static DeviceID Dev(int dll) { return new DeviceID { m_DllID = dll, m_Type = (ETunerTypes)2, m_SubID = Sub }; }
         static void Tuned(int dll) { StandIn_SetTunerState(dll, 2, Sub, 16, 1, 1, 55, 1234, 80, 5000000000, 2, 1); }
+
+        static CGraph Open(int dll, ESetChildChannelMode mode)
+        {
+            Channel ch = new Channel();
+            ch.m_ID.m_DeviceID = Dev(dll);
+            return Engine.SetChannel(ch, mode);
+        }
 
         static void AssertTuned(CSignalInfo s)
         {
@@ -47,7 +50,7 @@ namespace MinoBex.Tests
         public void CurrentDeviceIsTheDeviceOfTheCurrentGraph()
         {
             StandIn_SetDeviceAttributes(8, 2, Sub, (int)A.IsBlindScanSupport, 1, 0);
-            StandIn_SetGraphDevice(0, 8, 2, Sub);
+            Open(8, ESetChildChannelMode.Normal);
             Assert.True(CDeviceInfo.GetCurrentDevice2().CheckAttributes(A.IsBlindScanSupport));
         }
 
@@ -56,7 +59,7 @@ namespace MinoBex.Tests
         {
             Tuned(9);
             AssertTuned(CDeviceInfo.GetSignalState(Dev(9)));
-            StandIn_SetGraphDevice(0, 9, 2, Sub);
+            Open(9, ESetChildChannelMode.Normal);
             AssertTuned(CDeviceInfo.GetSignalState(CGraph.GetCurrentValue()));
             Assert.Null(CDeviceInfo.GetSignalState(Dev(10)));
             Assert.Null(CDeviceInfo.GetSignalState(CGraph.GetInvalid()));
@@ -84,10 +87,10 @@ namespace MinoBex.Tests
             if (Engine.IsStarted()) Engine.Stop();
             var main = new IntPtr(0x1234);
             Assert.True(Engine.Start(main, new StandIn.SyncNow()));
-            StandIn_SetGraphOpen(0, 1);
-            Assert.True(Debug.ShowFilerManagerTree(CGraph.GetCurrentValue(), main));
-            StandIn_SetGraphOpen(0, 0);
-            Assert.False(Debug.ShowFilerManagerTree(CGraph.GetCurrentValue(), main));
+            CGraph graph = Open(12, ESetChildChannelMode.Child);
+            Assert.True(Debug.ShowFilerManagerTree(graph, main));
+            graph.Close();
+            Assert.False(Debug.ShowFilerManagerTree(graph, main));
             Assert.False(Engine.IsEngineWindowsShow(main));
             Engine.Stop();
         }
