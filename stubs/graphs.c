@@ -47,7 +47,7 @@ static int g_volume, g_render_caps[RENDER_TYPES];
 static uint8_t g_mute, g_sync_record, g_multi_channel;
 
 /* The OSD part hides a graph's windows when its file playback stops. */
-extern void osd_playback_stopped(int graph) __attribute__((weak));
+extern void osd_playback_stopped(int graph);
 
 static Graph* graph(int id)
 {
@@ -264,7 +264,7 @@ uint8_t Playback_Stop(void)
     if (!g || !g->file) return 0;
     g->file = g->paused = 0;
     if (g_api) g_api->FilePlaybackFinish(g_api, g->id);
-    if (osd_playback_stopped) osd_playback_stopped(g->id);
+    osd_playback_stopped(g->id);
     return 1;
 }
 

@@ -1,6 +1,7 @@
-/* Stand-in for the engine's OSD (not the engine; see standin.h): windows per graph up to a fixed
- * count, their visibility and the size of the last bitmap drawn on each, and the OSD settings
- * block kept as given. A window's handle is the address of its slot. */
+/* Stand-in for the engine's OSD (not the engine; see standin.h): windows per graph (filed under
+ * its real id, graphs.c) up to a fixed count, their visibility and the size of the last bitmap
+ * drawn on each, and the OSD settings block kept as given. A window's handle is the address of
+ * its slot. */
 #include "standin.h"
 
 #define OSD_MAX_PER_GRAPH 4
@@ -27,6 +28,8 @@ void* OSD_AddWindow(int graph, void* params)
     OsdWindow* free_slot = NULL;
     int count = 0;
     (void)params;
+    graph = standin_graph_id(graph);
+    if (!graph) return NULL;
     for (int i = 0; i < OSD_SLOTS; i++) {
         if (g_windows[i].used && g_windows[i].graph == graph) count++;
         else if (!g_windows[i].used && !free_slot) free_slot = &g_windows[i];
@@ -86,6 +89,3 @@ void osd_playback_stopped(int graph)
         if (g_api) g_api->OSDHideWindow(g_api, graph, w);
     }
 }
-
-/* The hardware's side until the playback stand-in's Playback_Stop calls osd_playback_stopped. */
-void StandIn_PlaybackStopped(int graph) { osd_playback_stopped(graph); }

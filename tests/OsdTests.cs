@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Runtime.InteropServices;
+using BaseTypes;
 using MinoBex;
 using Xunit;
 
@@ -9,12 +9,10 @@ namespace MinoBex.Tests
 {
     public class OsdTests
     {
-        [DllImport(StandIn.Lib)] static extern void StandIn_PlaybackStopped(int graph);
-
         static CVideoWindow Window()
         {
             StandIn.Started();
-            return new CVideoWindow(CGraph.GetCurrentValue());
+            return new CVideoWindow(Engine.SetChannel(new Channel(), ESetChildChannelMode.Normal));
         }
 
         static COSD.OSDWindowParams Params()
@@ -47,6 +45,7 @@ namespace MinoBex.Tests
                 for (int i = 0; i < v.m_OSD.GetMaxWindowCount(); i++)
                     ids.Add(v.m_OSD.CreateWindow(Params()));
                 Assert.DoesNotContain(0L, ids);
+                Assert.Equal(0L, new CVideoWindow(CGraph.GetInvalid()).m_OSD.CreateWindow(Params()));
                 Assert.Equal(0L, v.m_OSD.CreateWindow(Params()));
                 v.m_OSD.Destroy(ids[0]);
                 ids[0] = v.m_OSD.CreateWindow(Params());
@@ -63,13 +62,16 @@ namespace MinoBex.Tests
         {
             CVideoWindow v = Window();
             List<long> hidden = new List<long>();
-            COSD.OnHideWindow = (g, id) => { Assert.True(g.IsSame(CGraph.GetCurrentValue())); hidden.Add(id); };
+            COSD.OnHideWindow = (g, id) => { Assert.True(g.IsSame(v.GetID())); hidden.Add(id); };
             long shown = v.m_OSD.CreateWindow(Params()), other = v.m_OSD.CreateWindow(Params());
             try
             {
                 v.m_OSD.Show(shown, true);
-                StandIn_PlaybackStopped(0);
-                StandIn_PlaybackStopped(0);
+                foreach (string file in new[] { "/tmp/a.ts", "/tmp/b.ts" })
+                {
+                    Assert.True(CPlayback.Play(file));
+                    CPlayback.Stop();
+                }
                 Assert.Equal(new[] { shown }, hidden);
             }
             finally
