@@ -1,7 +1,7 @@
 /* Stand-in for the engine's graphs (not the engine): each graph keeps its channel record, its
- * video window's parent and picture settings, its recording and its file playback, in memory.
- * Graph 0 names the current graph; graph ids start at 1. Also the AV settings (volume, sync
- * record mode, render capabilities). See standin.h. */
+ * video window's parent and zoom, its recording and its file playback, in memory.
+ * Graph 0 names the current graph; graph ids start at 1. Also the AV settings (sync record
+ * mode, render capabilities). See standin.h. */
 #include "standin.h"
 
 #pragma pack(push, 1)
@@ -38,13 +38,12 @@ typedef struct {
     uint8_t has_channel, recording, file, paused;
     void* parent;
     int zoom;
-    int8_t ratio, letterbox, format3d;
 } Graph;
 
 static Graph g_graphs[MAX_GRAPHS];
 static int g_current, g_last_id; /* g_current is 0 while there is no graph */
-static int g_volume, g_render_caps[RENDER_TYPES];
-static uint8_t g_mute, g_sync_record, g_multi_channel;
+static int g_render_caps[RENDER_TYPES];
+static uint8_t g_sync_record, g_multi_channel;
 
 /* The OSD part hides a graph's windows when its file playback stops. */
 extern void osd_playback_stopped(int graph);
@@ -174,35 +173,11 @@ uint8_t VideoWindow_SetVideoZoom(int id, int zoom)
 
 int VideoWindow_GetVideoZoom(int id) { Graph* g = graph(id); return g ? g->zoom : 0; }
 
-uint8_t VideoWindow_SetVideoRatio(int id, int8_t v)
-{
-    Graph* g = graph(id);
-    if (!g) return 0;
-    g->ratio = v;
-    return 1;
-}
+uint8_t VideoWindow_SetVideoRatio(int id, int8_t v) { (void)v; return graph(id) != NULL; }
 
-int8_t VideoWindow_GetVideoRatio(int id) { Graph* g = graph(id); return g ? g->ratio : 0; }
+uint8_t VideoWindow_SetLetterBox(int id, int8_t v) { (void)v; return graph(id) != NULL; }
 
-uint8_t VideoWindow_SetLetterBox(int id, int8_t v)
-{
-    Graph* g = graph(id);
-    if (!g) return 0;
-    g->letterbox = v;
-    return 1;
-}
-
-int8_t VideoWindow_GetLetterBox(int id) { Graph* g = graph(id); return g ? g->letterbox : 0; }
-
-uint8_t VideoWindow_Set3DFormat(int id, int8_t v)
-{
-    Graph* g = graph(id);
-    if (!g) return 0;
-    g->format3d = v;
-    return 1;
-}
-
-int8_t VideoWindow_Get3DFormat(int id) { Graph* g = graph(id); return g ? g->format3d : 0; }
+uint8_t VideoWindow_Set3DFormat(int id, int8_t v) { (void)v; return graph(id) != NULL; }
 
 /* Recording; -1 asks about every graph. */
 uint8_t Record_Start(int id, const wchar* file_name)
@@ -274,16 +249,7 @@ uint8_t Playback_Last(void) { return Playback_IsFile(); }
 /* AV */
 uint8_t AV_SetVolume(int volume, uint8_t mute)
 {
-    g_volume = volume;
-    g_mute = mute;
     if (g_api) g_api->UpdateMuteAndVolume(g_api, volume, mute);
-    return 1;
-}
-
-uint8_t AV_GetVolume(int* volume, uint8_t* mute)
-{
-    *volume = g_volume;
-    *mute = g_mute;
     return 1;
 }
 
