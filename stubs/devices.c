@@ -20,8 +20,6 @@ typedef struct { uint8_t pad[20]; int32_t slot, status; wchar text[256]; } SCISa
 
 typedef struct { uint8_t pad[20]; int32_t slot, length; uint8_t blind, pad2[3]; } SCIInputRequest;
 
-typedef struct { int32_t dll; int8_t type; int64_t sub; } TDeviceID;
-
 typedef struct {
     int32_t size, flags;
     uint8_t present, locked, pad[2];
@@ -35,7 +33,7 @@ typedef struct {
 #pragma pack(pop)
 _Static_assert(sizeof(SCIMenu) == 1544 + sizeof(void*), "SCIMenu");
 _Static_assert(sizeof(SCISatus) == 540 && sizeof(SCIInputRequest) == 32, "CI records");
-_Static_assert(sizeof(TDeviceID) == 13 && sizeof(TDeviceTunerState) == STATE_SIZE, "device records");
+_Static_assert(sizeof(TDeviceTunerState) == STATE_SIZE, "device records");
 
 static struct {
     int set, open;
@@ -61,7 +59,7 @@ static void copy_text(wchar* dst, const wchar* src)
 
 static int same_id(const TDeviceID* a, const TDeviceID* b)
 {
-    return a->dll == b->dll && a->type == b->type && a->sub == b->sub;
+    return a->dll_id == b->dll_id && a->type == b->type && a->sub_id == b->sub_id;
 }
 
 /* The empty ID stands for the device of the current graph (graph 0). */
@@ -70,7 +68,7 @@ static int find_device(const TDeviceID* id, int add)
     static const TDeviceID empty;
     int i, spare = -1;
     if (!add && same_id(id, &empty)) {
-        id = (const TDeviceID*)standin_graph_device(0);
+        id = standin_graph_device(0);
         if (!id) return -1;
     }
     for (i = 0; i < MAX_DEVICES; i++) {
@@ -223,9 +221,9 @@ uint8_t Device_GetSignalState(TDeviceTunerState* st)
 /* Graphs: the device of a graph's channel; the filter manager tree of an existing graph. */
 uint8_t Engine_GetDeviceOfGraph(int graph, TDeviceID* id)
 {
-    const uint8_t* dev = standin_graph_device(graph);
+    const TDeviceID* dev = standin_graph_device(graph);
     if (!dev) return 0;
-    standin_copy(id, dev, DEVICE_ID_SIZE);
+    *id = *dev;
     return 1;
 }
 

@@ -15,13 +15,10 @@
 #define MAX_CHANNELS 32
 
 #pragma pack(push, 1)
-typedef struct { int32_t dll_id; int8_t type; int64_t sub_id; } DeviceId;
-typedef struct { DeviceId dev; int32_t sid, tid, nid; uint8_t rest[7]; } ChannelId;
-typedef struct { uint8_t r0[2]; uint16_t nid; uint8_t r4[2]; uint16_t tid, sid; DeviceId dev; uint8_t rest[CHANNEL_SIZE - 23]; } Channel;
-typedef struct { DeviceId dev; Channel ch; uint8_t r1939; int32_t count, sids[256], pids[256]; uint8_t rest[1000]; } PatSidList;
-typedef struct { int32_t result; ChannelId ch; void* hbitmap; } MosaicImage;
+typedef struct { TDeviceID device; TChannel ch; uint8_t r1939; int32_t count, sids[256], pids[256]; uint8_t rest[1000]; } PatSidList;
+typedef struct { int32_t result; TChannelId ch; void* hbitmap; } MosaicImage;
 typedef struct {
-    ChannelId ch; int64_t utc, duration; char lang[4]; uint8_t tbl, sot, content;
+    TChannelId ch; int64_t utc, duration; char lang[4]; uint8_t tbl, sot, content;
     wchar text[256], ext[4096];
 } EpgEvent;
 typedef struct { wchar text[256]; int64_t utc, duration; } LcdInfo;
@@ -118,10 +115,10 @@ uint32_t Engine_SendModuleMessage(uint32_t msg, uint32_t wparam, uint32_t lparam
     return 1;
 }
 
-static void channel_id(ChannelId* id, int dll_id, int sid, int tid, int nid)
+static void channel_id(TChannelId* id, int dll_id, int sid, int tid, int nid)
 {
     standin_zero(id, sizeof *id);
-    id->dev.dll_id = dll_id;
+    id->device.dll_id = dll_id;
     id->sid = sid;
     id->tid = tid;
     id->nid = nid;
@@ -131,7 +128,7 @@ uint8_t StandIn_RemoteKey(const wchar* key) { return g_api ? g_api->SendRemoteCo
 
 uint8_t StandIn_ChannelChange(int dll_id, int sid, int tid, int nid)
 {
-    ChannelId id;
+    TChannelId id;
     channel_id(&id, dll_id, sid, tid, nid);
     return g_api ? g_api->ChannelChange(g_api, &id) : 0;
 }
@@ -141,7 +138,7 @@ uint8_t StandIn_ChannelChange(int dll_id, int sid, int tid, int nid)
  * The SIDs of the records filled go into sids (up to max); returns the second answer. */
 int StandIn_RequestChannels(int list, int* count, uint16_t* sids, int max)
 {
-    static Channel buf[MAX_CHANNELS];
+    static TChannel buf[MAX_CHANNELS];
     int (*get)(Api*, void*);
     int n;
     if (!g_api) return -1;
@@ -158,7 +155,7 @@ int StandIn_RequestChannels(int list, int* count, uint16_t* sids, int max)
 /* A channel list arrives (scanned: the channels a PAT scan found), one record per SID/TID. */
 void StandIn_ReceiveChannelList(uint8_t scanned, int nid, const uint16_t* sids, const uint16_t* tids, int count)
 {
-    static Channel buf[MAX_CHANNELS];
+    static TChannel buf[MAX_CHANNELS];
     if (!g_api || count > MAX_CHANNELS) return;
     standin_zero(buf, sizeof buf);
     for (int i = 0; i < count; i++) {
@@ -175,7 +172,7 @@ void StandIn_PatSidList(int dll_id, int sid, const int* sids, const int* pids, i
     static PatSidList p;
     if (!g_api || count > 256) return;
     standin_zero(&p, sizeof p);
-    p.dev.dll_id = p.ch.dev.dll_id = dll_id;
+    p.device.dll_id = p.ch.device.dll_id = dll_id;
     p.ch.sid = (uint16_t)sid;
     p.count = count;
     standin_copy(p.sids, sids, 4 * count);

@@ -5,19 +5,6 @@
 #include "standin.h"
 
 #pragma pack(push, 1)
-/* The channel record: NID at 2, TID at 6, SID at 8, device ID at 10. */
-typedef struct {
-    uint16_t size, nid, reserved, tid, sid;
-    uint8_t device[DEVICE_ID_SIZE];
-    uint8_t rest[CHANNEL_SIZE - 23];
-} TChannel;
-
-typedef struct {
-    uint8_t device[DEVICE_ID_SIZE];
-    int32_t sid, tid, nid;
-    uint8_t rest[CHANNEL_ID_SIZE - 25];
-} TChannelId;
-
 typedef struct { TChannel channel; int32_t mode; } TSetChannelParams;
 
 typedef struct {
@@ -86,10 +73,10 @@ int standin_graph_id(int id)
     return g ? g->id : 0;
 }
 
-const uint8_t* standin_graph_device(int id)
+const TDeviceID* standin_graph_device(int id)
 {
     Graph* g = graph(id);
-    return g && g->has_channel ? g->channel.device : NULL;
+    return g && g->has_channel ? &g->channel.device : NULL;
 }
 
 /* Channels and graphs */
@@ -140,7 +127,7 @@ uint8_t Scanner_PlayTimePmtParser_UpdateCurrentChannel(int id)
     standin_zero(&p, sizeof p);
     p.graph = g->id;
     standin_copy(&p.channel, &g->channel, CHANNEL_SIZE);
-    standin_copy(p.old_id.device, g->channel.device, DEVICE_ID_SIZE);
+    p.old_id.device = g->channel.device;
     p.old_id.sid = g->channel.sid;
     p.old_id.tid = g->channel.tid;
     p.old_id.nid = g->channel.nid;

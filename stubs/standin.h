@@ -12,6 +12,18 @@ typedef uint16_t wchar;
 #define DEVICE_ID_SIZE 13
 #define CHANNEL_ID_SIZE 32
 
+#pragma pack(push, 1)
+/* The engine's device ID, channel ID and channel record, as the library lays them out. */
+typedef struct { int32_t dll_id; int8_t type; int64_t sub_id; } TDeviceID;
+typedef struct { TDeviceID device; int32_t sid, tid, nid; uint8_t rest[CHANNEL_ID_SIZE - 25]; } TChannelId;
+typedef struct {
+    uint16_t size, nid, reserved, tid, sid;
+    TDeviceID device;
+    uint8_t rest[CHANNEL_SIZE - 23];
+} TChannel;
+#pragma pack(pop)
+_Static_assert(sizeof(TDeviceID) == DEVICE_ID_SIZE && sizeof(TChannelId) == CHANNEL_ID_SIZE && sizeof(TChannel) == CHANNEL_SIZE, "records");
+
 struct CFromEngineBackApi;
 typedef struct CFromEngineBackApi Api;
 
@@ -64,6 +76,6 @@ size_t standin_wlen(const wchar* s);
 /* The graphs (graphs.c); graph 0 names the current graph. The real id of a graph, 0 when there
  * is none; the device ID (DEVICE_ID_SIZE bytes) of a graph's channel, NULL without one. */
 int standin_graph_id(int id);
-const uint8_t* standin_graph_device(int id);
+const TDeviceID* standin_graph_device(int id);
 
 #endif
