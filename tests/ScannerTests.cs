@@ -105,7 +105,7 @@ namespace MinoBex.Tests
         }
 
         [Fact]
-        public void ScanWithoutLockGivesNegativeCountAndChannelsFalse()
+        public void ScanWithoutLockOrAfterTerminateGivesNegativeCount()
         {
             using (var s = Created())
             {
@@ -115,6 +115,9 @@ namespace MinoBex.Tests
                 Assert.Single(list);
                 Assert.Empty(s.GetDeliverySystemInfoList());
                 Assert.Equal(new[] { false }, m_Events);
+                StandIn_ScannerTransponder(11000, Channels(101), 1, new byte[0], 0);
+                s.Terminate();
+                Assert.True(s.ScanTransponder(Transponder(11000), false) < 0);
             }
         }
 
