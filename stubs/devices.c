@@ -49,14 +49,6 @@ static struct {
     TDeviceTunerState state;
 } g_devices[MAX_DEVICES];
 
-static void copy_text(wchar* dst, const wchar* src)
-{
-    size_t n = src ? standin_wlen(src) : 0;
-    if (n > 255) n = 255;
-    standin_copy(dst, src, n * sizeof(wchar));
-    dst[n] = 0;
-}
-
 static int same_id(const TDeviceID* a, const TDeviceID* b)
 {
     return a->dll_id == b->dll_id && a->type == b->type && a->sub_id == b->sub_id;
@@ -95,9 +87,9 @@ uint8_t StandIn_SetCIMenu(int slot, uint8_t is_menu, const wchar* header, const 
     m = &g_slots[slot].menu;
     g_slots[slot].set = 1;
     m->is_menu = is_menu;
-    copy_text(m->header, header);
-    copy_text(m->sub_header, sub_header);
-    copy_text(m->bottom_line, bottom_line);
+    standin_wcopy(m->header, header, 256);
+    standin_wcopy(m->sub_header, sub_header, 256);
+    standin_wcopy(m->bottom_line, bottom_line, 256);
     m->item_count = 0;
     m->items = g_slots[slot].item_ptrs;
     return 1;
@@ -109,7 +101,7 @@ uint8_t StandIn_AddCIMenuItem(int slot, const wchar* text)
     if (slot < 0 || slot >= MAX_SLOTS || !g_slots[slot].set) return 0;
     n = g_slots[slot].menu.item_count;
     if (n >= MAX_ITEMS) return 0;
-    copy_text(g_slots[slot].items[n], text);
+    standin_wcopy(g_slots[slot].items[n], text, 256);
     g_slots[slot].item_ptrs[n] = g_slots[slot].items[n];
     g_slots[slot].menu.item_count = n + 1;
     return 1;
@@ -136,7 +128,7 @@ void StandIn_CIStatusText(int slot, int status, const wchar* text)
     standin_zero(&st, sizeof st);
     st.slot = slot;
     st.status = status;
-    copy_text(st.text, text);
+    standin_wcopy(st.text, text, 256);
     if (g_api) g_api->CIStatusText(g_api, &st);
 }
 

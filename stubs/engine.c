@@ -26,6 +26,14 @@ size_t standin_wlen(const wchar* s)
     return n;
 }
 
+void standin_wcopy(wchar* dst, const wchar* src, size_t max)
+{
+    size_t n = src ? standin_wlen(src) : 0;
+    if (n > max - 1) n = max - 1;
+    standin_copy(dst, src, n * sizeof(wchar));
+    dst[n] = 0;
+}
+
 /* msvcrt */
 void* memset(void* p, int v, uint32_t n)
 {

@@ -67,7 +67,7 @@ uint8_t StandIn_MenuAdd(uint32_t parent, const wchar* caption, uint32_t id, uint
     p = &m->items[m->count++];
     p->id = id;
     p->state = state;
-    standin_copy(p->caption, caption, 2 * (standin_wlen(caption) < 63 ? standin_wlen(caption) : 63));
+    standin_wcopy(p->caption, caption, 64);
     return 1;
 }
 
@@ -220,8 +220,8 @@ void StandIn_Epg(int sid, int tid, int nid, int64_t utc, int64_t duration, const
     e.tbl = tbl;
     e.sot = sot;
     e.content = content;
-    standin_copy(e.text, text, 2 * (standin_wlen(text) < 255 ? standin_wlen(text) : 255));
-    standin_copy(e.ext, ext, 2 * (standin_wlen(ext) < 4095 ? standin_wlen(ext) : 4095));
+    standin_wcopy(e.text, text, 256);
+    standin_wcopy(e.ext, ext, 4096);
     g_api->EpgEventReceive(g_api, &e, from_eit, is_clip);
 }
 

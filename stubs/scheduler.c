@@ -88,7 +88,7 @@ uint8_t StandIn_SchedulerReminder(int item, const void* channel_id, const wchar*
     if (!g_sched) return 0;
     standin_zero(&r, sizeof r);
     standin_copy(r.channel_id, channel_id, CHANNEL_ID_SIZE);
-    standin_copy(r.text, text, (standin_wlen(text) + 1) * sizeof(wchar));
+    standin_wcopy(r.text, text, 2000);
     r.start = start;
     r.duration = duration;
     return g_sched->params.api->DoReminder(g_sched->params.api, item, &r);

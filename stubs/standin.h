@@ -72,6 +72,8 @@ extern Api* g_api;
 void standin_copy(void* dst, const void* src, size_t n);
 void standin_zero(void* dst, size_t n);
 size_t standin_wlen(const wchar* s);
+/* Copies src (NULL: empty) into dst of max characters, cut to fit, with its terminating zero. */
+void standin_wcopy(wchar* dst, const wchar* src, size_t max);
 
 /* The graphs (graphs.c); graph 0 names the current graph. The real id of a graph, 0 when there
  * is none; the device ID (DEVICE_ID_SIZE bytes) of a graph's channel, NULL without one. */

@@ -49,7 +49,7 @@ uint16_t RegisterClassW(const WNDCLASSW* wc)
         || find_class(wc->lpszClassName) >= 0) return 0;
     for (int i = 0; i < MAX_CLASSES; i++)
         if (!g_classes[i].proc) {
-            standin_copy(g_classes[i].name, wc->lpszClassName, (standin_wlen(wc->lpszClassName) + 1) * sizeof(wchar));
+            standin_wcopy(g_classes[i].name, wc->lpszClassName, NAME_LEN);
             g_classes[i].proc = wc->lpfnWndProc;
             return (uint16_t)(0xC000 + i);
         }
