@@ -67,6 +67,27 @@ namespace MinoBex.Tests
         }
 
         [Fact]
+        public void IncrementalReadStartsOverWithTheEnginesBuffer()
+        {
+            StandIn_ScannerTransponder(11000, Channels(101, 102, 103), 3, new byte[0], 0);
+            StandIn_ScannerTransponder(11500, Channels(104, 105), 2, new byte[0], 0);
+            using (var s = Created())
+            {
+                var list = new List<Channel>();
+                Assert.Equal(3, s.ScanTransponder(Transponder(11000), false));
+                Assert.True(s.GetChannelsAfterScan(list, false));
+                Assert.Equal(2, s.ScanTransponder(Transponder(11500), false));
+                Assert.True(s.GetChannelsAfterScan(list, false));
+                Assert.Equal(new[] { 101, 102, 103, 104, 105 }, list.ConvertAll(c => c.m_ID.m_SID));
+                // A scan that appends to a failed one starts the buffer over too.
+                Assert.True(s.ScanTransponder(Transponder(99999), true) < 0);
+                Assert.Equal(3, s.ScanTransponder(Transponder(11000), true));
+                Assert.True(s.GetChannelsAfterScan(list, false));
+                Assert.Equal(new[] { 101, 102, 103, 104, 105, 101, 102, 103 }, list.ConvertAll(c => c.m_ID.m_SID));
+            }
+        }
+
+        [Fact]
         public void DeliverySystemsReadBackWithTheirFields()
         {
             var ds = new byte[1600];

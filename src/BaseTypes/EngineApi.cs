@@ -787,6 +787,12 @@ namespace MinoBex
             info.m_FEC = (int)ti.m_FEC;
             info.m_RollOff = (int)ti.m_RollOff;
             info.m_Pilot = (int)ti.m_Pilot;
+            // The engine starts its channels buffer over unless it appends to a successful scan,
+            // and the incremental read of GetChannelsAfterScan starts over with it.
+            if ( !bAppend || m_ResultChannelCount < 0 )
+                {
+                m_LastResultChannelCount = 0;
+                }
             m_ResultChannelCount = Module1.Scanner_ScanTrasponder( m_pEnvironment, &info, bAppend );
             return m_ResultChannelCount;
             }
