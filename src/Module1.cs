@@ -1006,10 +1006,13 @@ internal partial class Module1
     internal unsafe static void RecordStatusUpdate(CFromEngineBackApi* backApi, int id, bool is_recoding)
     {
         object[] val = null;
-        val = new object[2];
-        val[0] = new CGraph(id);
-        val[1] = is_recoding;
-        Engine.m_pSyncControl.SyncController_BeginInvoke(Engine.OnRecordStatusUpdate, val);
+        if (Engine.OnRecordStatusUpdate != null)
+        {
+            val = new object[2];
+            val[0] = new CGraph(id);
+            val[1] = is_recoding;
+            Engine.m_pSyncControl.SyncController_BeginInvoke(Engine.OnRecordStatusUpdate, val);
+        }
     }
 
     /// <summary>

@@ -109,6 +109,15 @@ namespace MinoBex.Tests
         }
 
         [Fact]
+        public void RecordWithoutStatusHandlerStartsAndStops()
+        {
+            CGraph graph = Tuned(502);
+            Engine.OnRecordStatusUpdate = null;
+            Assert.True(graph.Record.Start("/tmp/rec3.ts"));
+            Assert.True(graph.Record.Stop());
+        }
+
+        [Fact]
         public void PlaybackPlaysPausesAndStopsAFile()
         {
             var window = new CVideoWindow(Tuned(601));
