@@ -1566,7 +1566,7 @@ internal partial class Module1
         else if (uMsg == 74)
         {
             tagCOPYDATASTRUCT* ptr = (tagCOPYDATASTRUCT*)lParam;
-            text = new string((char*)*(void**)((byte*)ptr + 8));
+            text = new string((char*)ptr->lpData);
             int num = ((System.Windows.Forms.Application.ExecutablePath.ToLower() != text.ToLower()) ? 0 : 1);
             result = num;
         }

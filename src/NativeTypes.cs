@@ -474,7 +474,7 @@ public unsafe struct tagLOGFONTW
 
 public unsafe struct tagCOPYDATASTRUCT
 {
-    public uint dwData;
+    public void* dwData;
     public uint cbData;
     public void* lpData;
 }

@@ -16,8 +16,9 @@ namespace MinoBex.Tests
             public int ExecCmdLine(string cmdline) { Lines.Add(cmdline); return 0; }
         }
 
+        // COPYDATASTRUCT as Windows lays it out: dwData is pointer-sized (ULONG_PTR).
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
-        struct CopyData { public uint dwData; public uint cbData; public string lpData; }
+        struct CopyData { public IntPtr dwData; public uint cbData; public string lpData; }
 
         [DllImport(StandIn.Lib, CharSet = CharSet.Unicode)]
         static extern IntPtr FindWindowExW(IntPtr parent, IntPtr after, string cls, string title);
