@@ -1,14 +1,15 @@
 /* Stand-in for the engine's OSD (not the engine; see standin.h): windows per graph (filed under
- * its real id, graphs.c) up to a fixed count, their visibility and the size of the last bitmap
- * drawn on each, and the OSD settings block kept as given. A window's handle is the address of
- * its slot. */
+ * its real id, graphs.c) up to a fixed count, their visibility, the size of the last bitmap drawn
+ * on each and the first pixel of its last row, and the OSD settings block kept as given. A
+ * window's handle is the address of its slot. A bitmap is read as the engine's fixed format:
+ * 32-bit ARGB pixels, rows of exactly width pixels, top row first. */
 #include "standin.h"
 
 #define OSD_MAX_PER_GRAPH 4
 #define OSD_SLOTS 32
 #define OSD_SETTINGS_SIZE 252
 
-typedef struct { int used, graph, visible, width, height; } OsdWindow;
+typedef struct { int used, graph, visible, width, height; uint32_t last_row_pixel; } OsdWindow;
 
 static OsdWindow g_windows[OSD_SLOTS];
 static uint8_t g_settings[OSD_SETTINGS_SIZE];
@@ -63,7 +64,15 @@ uint8_t OSD_SetBitmap(void* wnd, int width, int height, const uint8_t* bits)
     if (!w) return 0;
     w->width = width;
     w->height = height;
+    w->last_row_pixel = ((const uint32_t*)bits)[(size_t)(height - 1) * width];
     return 1;
+}
+
+/* The first pixel of the last row of the bitmap last drawn on a window, as ARGB; 0 for no window. */
+uint32_t StandIn_OsdLastRowPixel(void* wnd)
+{
+    OsdWindow* w = osd_find(wnd);
+    return w ? w->last_row_pixel : 0;
 }
 
 uint8_t OSD_GetSettings(void* settings, uint8_t flag)

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
 using BaseTypes;
 using MinoBex;
 using Xunit;
@@ -9,6 +11,8 @@ namespace MinoBex.Tests
 {
     public class OsdTests
     {
+        [DllImport(StandIn.Lib)] static extern uint StandIn_OsdLastRowPixel(IntPtr wnd);
+
         static CVideoWindow Window()
         {
             StandIn.Started();
@@ -29,6 +33,12 @@ namespace MinoBex.Tests
             using (Bitmap b = new Bitmap(32, 16))
             {
                 Assert.True(v.m_OSD.Draw(id, b));
+                using (Bitmap rgb = new Bitmap(5, 2, PixelFormat.Format24bppRgb))
+                {
+                    for (int x = 0; x < 5; x++) { rgb.SetPixel(x, 0, Color.Red); rgb.SetPixel(x, 1, Color.Blue); }
+                    Assert.True(v.m_OSD.Draw(id, rgb));
+                    Assert.Equal((uint)Color.Blue.ToArgb(), StandIn_OsdLastRowPixel((IntPtr)id));
+                }
                 v.m_OSD.Show(id, true);
                 v.m_OSD.Destroy(id);
                 Assert.False(v.m_OSD.Draw(id, b));

@@ -1144,10 +1144,9 @@ namespace MinoBex
             bool b;
             IntPtr p;
             Rectangle r = new Rectangle(0,0, c.Width, c.Height );
-            // The pixels are locked in the bitmap's own format. Only width, height and Scan0 go to
-            // the engine, with no stride or pixel format, so the bitmap's row layout has to match
-            // what the engine reads.
-            data = c.LockBits (r , System.Drawing.Imaging.ImageLockMode.ReadOnly , c.PixelFormat );
+            // Only width, height and Scan0 go to the engine, with no stride or pixel format, so the
+            // pixels are locked as 32-bit ARGB, the engine's fixed format, whose rows are never padded.
+            data = c.LockBits (r , System.Drawing.Imaging.ImageLockMode.ReadOnly , System.Drawing.Imaging.PixelFormat.Format32bppArgb );
             p = data.Scan0;
             // The Scan0 pointer is valid only until UnlockBits below, so the engine must have
             // consumed the pixels before OSD_SetBitmap returns.
