@@ -1612,7 +1612,7 @@ internal partial class Module1
     /// <summary>
     /// The scheduler instance; List.Done releases it.
     /// </summary>
-    internal static unsafe ProgScheduler.IProgScheduler* ee = null;
+    internal static unsafe ProgScheduler.IProgScheduler* m_pScheduler = null;
 
     /// <summary>
     /// 0 is the empty time and gives DateTime.MinValue; other values are file times, returned

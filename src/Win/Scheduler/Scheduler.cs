@@ -341,7 +341,7 @@ namespace Win.Scheduler
             ProgScheduler.IProgScheduler* ps = null;
             bool ok = Module1.IProgScheduler_CreateInstance(&cp, &ps);
             if(ok)
-                Module1.ee = ps;
+                Module1.m_pScheduler = ps;
             return ok;
         }
 
@@ -349,10 +349,10 @@ namespace Win.Scheduler
         public static unsafe void Done()
         {
             // Safe to call twice: the instance is released once and the handle is then cleared.
-            if(Module1.ee != null)
+            if(Module1.m_pScheduler != null)
             {
-                Module1.IProgScheduler_DestroyInstance(Module1.ee);
-                Module1.ee = null;
+                Module1.IProgScheduler_DestroyInstance(Module1.m_pScheduler);
+                Module1.m_pScheduler = null;
             }
         }
 
