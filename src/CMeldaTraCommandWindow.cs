@@ -16,7 +16,7 @@ namespace MinoBex
         internal static void ParseCommandLine(string s, [MarshalAs(UnmanagedType.U1)] bool is_external)
         {
             string sub_str=null;
-            bool IsIntrenal = is_external;
+            bool sendEmptyCommand = is_external;
             int a, b;
 
             a = s.IndexOf('/');
@@ -32,13 +32,13 @@ namespace MinoBex
                     sub_str = sub_str.Substring(0, b) + "@" + sub_str.Substring(b + 1);
                 }
                 // Once any command runs, the closing empty command is not sent.
-                IsIntrenal = false;
+                sendEmptyCommand = false;
                 if (Engine.GetActionListInfo() != null)
                     Engine.GetActionListInfo().ExecCmdLine(sub_str);
 
             }
             // With no commands found and is_external set, an empty command is run once.
-            if (IsIntrenal)
+            if (sendEmptyCommand)
             {
                 if (Engine.GetActionListInfo() != null)
                     Engine.GetActionListInfo().ExecCmdLine("");
@@ -74,9 +74,9 @@ namespace MinoBex
             }
         }
         
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool TRUE)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)
         {
-            if (TRUE)
+            if (bDisposing)
             {
                 ReleaseWindow();
                 return;
@@ -88,7 +88,7 @@ namespace MinoBex
         /// </summary>
         public void Dispose()
         {
-            Dispose(TRUE: true);
+            Dispose(true);
             GC.SuppressFinalize(this);
         }
     }
