@@ -799,12 +799,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Converts microseconds to 100 ns ticks, so 250 µs is stored as 2500. The parameter is named
-    /// ms but holds microseconds.
+    /// Converts microseconds to 100 ns ticks, so 250 µs is stored as 2500.
     /// </summary>
-    internal unsafe static TTimeSpan* TimeSpanFromMicroseconds(TTimeSpan* timeSpan, long ms)
+    internal unsafe static TTimeSpan* TimeSpanFromMicroseconds(TTimeSpan* timeSpan, long us)
     {
-        InitTimeSpan(timeSpan, ms * 10L);
+        InitTimeSpan(timeSpan, us * 10L);
         TTimeSpan* result = timeSpan;
         return result;
     }
