@@ -751,14 +751,12 @@ internal partial class Module1
     // Native functions
     internal unsafe static char* wcsstr(char* _Str, char* _SubStr)
     {
-        char* result = NativeWcsStr(_Str, _SubStr);
-        return result;
+        return NativeWcsStr(_Str, _SubStr);
     }
 
     internal unsafe static int SendMessage(HWND__* hWnd, uint Msg, uint wParam, void* lParam)
     {
-        int result = SendMessageW(hWnd, Msg, wParam, lParam);
-        return result;
+        return SendMessageW(hWnd, Msg, wParam, lParam);
     }
 
     /// <summary>
@@ -783,8 +781,7 @@ internal partial class Module1
     internal unsafe static TTimeSpan* TimeSpanFromRefTime(TTimeSpan* timeSpan, long rt)
     {
         InitTimeSpan(timeSpan, rt);
-        TTimeSpan* result = timeSpan;
-        return result;
+        return timeSpan;
     }
 
     /// <summary>
@@ -794,8 +791,7 @@ internal partial class Module1
     internal unsafe static TTimeSpan* TimeSpanFromMilliseconds(TTimeSpan* timeSpan, long ms)
     {
         InitTimeSpan(timeSpan, ms * 10000L);
-        TTimeSpan* result = timeSpan;
-        return result;
+        return timeSpan;
     }
 
     /// <summary>
@@ -804,8 +800,7 @@ internal partial class Module1
     internal unsafe static TTimeSpan* TimeSpanFromMicroseconds(TTimeSpan* timeSpan, long us)
     {
         InitTimeSpan(timeSpan, us * 10L);
-        TTimeSpan* result = timeSpan;
-        return result;
+        return timeSpan;
     }
 
     /// <summary>
@@ -814,8 +809,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int TimeSpanGetMilliseconds(TTimeSpan* timeSpan)
     {
-        int num = (int)((*((long*)timeSpan)) / 10000L);
-        return num;
+        return (int)((*((long*)timeSpan)) / 10000L);
     }
 
     /// <summary>
@@ -823,8 +817,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static bool TimeSpanLessOrEqual(TTimeSpan* timeSpan, TTimeSpan* other)
     {
-        bool result = (*((long*)timeSpan) <= *((long*)other) ? 1 : 0) != 0;
-        return result;
+        return *((long*)timeSpan) <= *((long*)other);
     }
 
     /// <summary>
@@ -834,8 +827,7 @@ internal partial class Module1
     internal unsafe static TTimeSpan* TimeSpanAdd(TTimeSpan* timeSpan, TTimeSpan* sum, TTimeSpan* other)
     {
         InitTimeSpan(sum, (*((long*)timeSpan)) + (*((long*)other)));
-        TTimeSpan* result = sum;
-        return result;
+        return sum;
     }
 
     internal unsafe static TDateTime* InitDateTime(TDateTime* dateTime, long v)
@@ -853,14 +845,12 @@ internal partial class Module1
     internal unsafe static TDateTime* DateTimeFromValue(TDateTime* dateTime, long v)
     {
         InitDateTime(dateTime, v);
-        TDateTime* result = dateTime;
-        return result;
+        return dateTime;
     }
 
     internal unsafe static long DateTimeGetValue(TDateTime* dateTime)
     {
-        long result = *((long*)dateTime);
-        return result;
+        return *((long*)dateTime);
     }
 
     /// <summary>
@@ -869,15 +859,13 @@ internal partial class Module1
     /// </summary>
     internal unsafe static bool DateTimeIsEmpty(TDateTime* dateTime)
     {
-        bool result = ((*((long*)dateTime)) == 0L ? 1 : 0) != 0;
-        return result;
+        return *((long*)dateTime) == 0L;
     }
 
     internal unsafe static TDateTime* DateTimeAssign(TDateTime* dateTime, TDateTime* other)
     {
         *((long*)dateTime) = *((long*)other);
-        TDateTime* result = dateTime;
-        return result;
+        return dateTime;
     }
 
     /// <summary>
@@ -896,8 +884,7 @@ internal partial class Module1
         *((sbyte*)channel + 831) = -1;
         // The leading 16-bit field is set to 1926, the record size, after the memset, so the
         // engine sees a stamped record of that size.
-        TChannel* result = channel;
-        return result;
+        return channel;
     }
 
     /// <summary>
@@ -920,8 +907,7 @@ internal partial class Module1
         *(int*)((byte*)info + 1310) = 0;
         *(int*)((byte*)info + 1314) = 0;
         *((sbyte*)info + 1318) = 0;
-        TTransponderInfo4* result = info;
-        return result;
+        return info;
     }
 
     /// <summary>
@@ -932,8 +918,7 @@ internal partial class Module1
     {
         long num = (dt == DateTime.MinValue ? 0L : dt.ToFileTimeUtc());
         DateTimeFromValue(engineTime, num);
-        TDateTime* result = engineTime;
-        return result;
+        return engineTime;
     }
 
     /// <summary>
@@ -942,8 +927,7 @@ internal partial class Module1
     internal unsafe static TOptions2* InitOptions(TOptions2* options)
     {
         InitTimeSpan((TTimeSpan*)((byte*)options + 5));
-        TOptions2* result = options;
-        return result;
+        return options;
     }
 
     /// <summary>
@@ -953,38 +937,33 @@ internal partial class Module1
     internal unsafe static SPatParserSidListParams* InitPatParserSidListParams(SPatParserSidListParams* parameters)
     {
         InitChannel((TChannel*)((byte*)parameters + 13));
-        SPatParserSidListParams* result = parameters;
-        return result;
+        return parameters;
     }
 
     internal unsafe static SUsalsSettings* InitUsalsSettings(SUsalsSettings* settings)
     {
         InitTimeSpan((TTimeSpan*)((byte*)settings + 24));
-        SUsalsSettings* result = settings;
-        return result;
+        return settings;
     }
 
     internal unsafe static SRemoteControlSettings* InitRemoteControlSettings(SRemoteControlSettings* settings)
     {
         InitTimeSpan((TTimeSpan*)((byte*)settings + 608));
         InitTimeSpan((TTimeSpan*)((byte*)settings + 616));
-        SRemoteControlSettings* result = settings;
-        return result;
+        return settings;
     }
 
     internal unsafe static TAVSettings* InitAVSettings(TAVSettings* settings)
     {
         InitTimeSpan((TTimeSpan*)((byte*)settings + 3153));
         InitTimeSpan((TTimeSpan*)((byte*)settings + 3169));
-        TAVSettings* result = settings;
-        return result;
+        return settings;
     }
 
     internal unsafe static TBuffersStatus.TTransponder.TOpenChannel* InitOpenChannel(TBuffersStatus.TTransponder.TOpenChannel* openChannel)
     {
         InitDateTime((TDateTime*)((byte*)openChannel + 12));
-        TBuffersStatus.TTransponder.TOpenChannel* result = openChannel;
-        return result;
+        return openChannel;
     }
 
     internal unsafe static TTimeShiftStatus* InitTimeShiftStatus(TTimeShiftStatus* status)
@@ -994,8 +973,7 @@ internal partial class Module1
         InitDateTime((TDateTime*)((byte*)status + 16));
         InitDateTime((TDateTime*)((byte*)status + 24));
         InitDateTime((TDateTime*)((byte*)status + 32));
-        TTimeShiftStatus* result = status;
-        return result;
+        return status;
     }
 
     /// <summary>
@@ -1050,14 +1028,12 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void AfterChannelChange(CFromEngineBackApi* backApi, int id, TChannel* channel)
     {
-        Channel channel2;
         object[] val = null;
         if (Engine.OnAfterChannelChange != null)
         {
             val = new object[4];
             val[0] = new CGraph(id);
-            channel2 = ((channel == null) ? null : new Channel((void*)channel));
-            val[1] = channel2;
+            val[1] = ((channel == null) ? null : new Channel((void*)channel));
             val[2] = null;
             val[3] = false;
             Engine.m_pSyncControl.SyncController_Invoke(Engine.OnAfterChannelChange, val);
@@ -1123,7 +1099,6 @@ internal partial class Module1
     internal unsafe static bool ChannelChange(CFromEngineBackApi* backApi, ChListFormat.TChannelIdEx* id)
     {
         bool flag;
-        bool flag2 = false;
         if (Engine.OnChannelChange != null)
         {
             ChannelID channelID = new ChannelID((void*)id);
@@ -1131,8 +1106,7 @@ internal partial class Module1
         }
         else
             flag = false;
-        flag2 = flag;
-        return flag2;
+        return flag;
     }
 
     /// <summary>
@@ -1202,8 +1176,7 @@ internal partial class Module1
     {
         if (Engine.OnGetChannelList == null)
             return 0;
-        int num = FillChannelList(backApi, Engine.OnGetChannelList(ESubListType.CurrentChannelList), result_list);
-        return num;
+        return FillChannelList(backApi, Engine.OnGetChannelList(ESubListType.CurrentChannelList), result_list);
     }
 
     /// <summary>
@@ -1214,7 +1187,6 @@ internal partial class Module1
     {
         Channel channel = null;
         List<Channel> list = null;
-        channel = null;
         list = new List<Channel>();
         for (int i = 0; i < count; i++)
         {
@@ -1223,7 +1195,7 @@ internal partial class Module1
             channel = new Channel((void*)item);
             // The ID is completed from the two 16-bit fields at offsets 8 and 6, passed in that
             // order.
-            channel.m_ID.SetFromChannel(channel, (int)*(ushort*)(item + 8), (int)*(ushort*)(item + 6));
+            channel.m_ID.SetFromChannel(channel, *(ushort*)(item + 8), *(ushort*)(item + 6));
             list.Add(channel);
         }
         if (Engine.OnReceiveChannelList != null)
@@ -1240,34 +1212,34 @@ internal partial class Module1
     {
         if (CI.OnStatusText != null)
         {
-            ECamSlotStatus v0 = ECamSlotStatus.Unknow;
+            ECamSlotStatus status = ECamSlotStatus.Unknow;
             // Status codes 0 to 3 are mapped. Any other value keeps the Unknow default.
             switch (*(int*)((byte*)st + 24))
             {
             case 0:
             {
-                v0 = ECamSlotStatus.Empty;
+                status = ECamSlotStatus.Empty;
                 break;
             }
             case 1:
             {
-                v0 = ECamSlotStatus.Inserted;
+                status = ECamSlotStatus.Inserted;
                 break;
             }
             case 2:
             {
-                v0 = ECamSlotStatus.OK;
+                status = ECamSlotStatus.OK;
                 break;
             }
             case 3:
             {
-                v0 = ECamSlotStatus.Unknow;
+                status = ECamSlotStatus.Unknow;
                 break;
             }
             }
             // The slot number is at offset 20 and the text at offset 28. The text is read up to
             // its terminating null.
-            CI.OnStatusText(*(int*)((byte*)st + 20), v0, new string((char*)((byte*)st + 28)));
+            CI.OnStatusText(*(int*)((byte*)st + 20), status, new string((char*)((byte*)st + 28)));
         }
     }
 
@@ -1307,7 +1279,6 @@ internal partial class Module1
     {
         Channel channel = null;
         List<Channel> list = null;
-        channel = null;
         if (Engine.OnPatReceiveScannedChannels != null)
         {
             list = new List<Channel>();
@@ -1315,7 +1286,7 @@ internal partial class Module1
             {
                 byte* item = (byte*)channels + i * 1926;
                 channel = new Channel((void*)item);
-                channel.m_ID.SetFromChannel(channel, (int)*(ushort*)(item + 8), (int)*(ushort*)(item + 6));
+                channel.m_ID.SetFromChannel(channel, *(ushort*)(item + 8), *(ushort*)(item + 6));
                 list.Add(channel);
             }
             Engine.OnPatReceiveScannedChannels(list);
@@ -1382,20 +1353,20 @@ internal partial class Module1
     {
         // Skipped when the sync controller does not exist yet, for example before startup or after
         // shutdown.
-        if (Engine.OnEngineRestart != null && (object)Engine.m_pSyncControl != null)
+        if (Engine.OnEngineRestart != null && Engine.m_pSyncControl != null)
             Engine.m_pSyncControl.SyncController_Invoke(Engine.OnEngineRestart, new object[0]);
     }
 
     internal unsafe static void EngineLostConnection(CFromEngineBackApi* backApi)
     {
-        if (Engine.OnEngineLostConnection != null && (object)Engine.m_pSyncControl != null)
+        if (Engine.OnEngineLostConnection != null && Engine.m_pSyncControl != null)
             Engine.m_pSyncControl.SyncController_Invoke(Engine.OnEngineLostConnection, new object[0]);
     }
 
     internal unsafe static void ScannerEvent(CFromEngineBackApi* backApi, void* from, bool after_lock)
     {
         object[] val = null;
-        if (Engine.OnScannerEvent != null && (object)Engine.m_pSyncControl != null)
+        if (Engine.OnScannerEvent != null && Engine.m_pSyncControl != null)
         {
             val = new object[1];
             val[0] = after_lock;
@@ -1420,7 +1391,7 @@ internal partial class Module1
     internal unsafe static void TimeShiftOverfill(CFromEngineBackApi* backApi, int id)
     {
         object[] val = null;
-        if (Engine.OnTimeShiftOverfill != null && (object)Engine.m_pSyncControl != null)
+        if (Engine.OnTimeShiftOverfill != null && Engine.m_pSyncControl != null)
         {
             val = new object[1];
             val[0] = new CGraph(id);
@@ -1431,7 +1402,7 @@ internal partial class Module1
     internal unsafe static void SecondScreenChanged(CFromEngineBackApi* backApi, int id, tagRECT* rect)
     {
         object[] val = null;
-        if (Engine.OnSecondScreenChanged != null && (object)Engine.m_pSyncControl != null)
+        if (Engine.OnSecondScreenChanged != null && Engine.m_pSyncControl != null)
         {
             val = new object[2];
             val[0] = new CGraph(id);
@@ -1453,7 +1424,7 @@ internal partial class Module1
     internal unsafe static void OSDHideWindow(CFromEngineBackApi* backApi, int id, void* wnd)
     {
         object[] val = null;
-        if (COSD.OnHideWindow != null && (object)Engine.m_pSyncControl != null)
+        if (COSD.OnHideWindow != null && Engine.m_pSyncControl != null)
         {
             val = new object[2];
             val[0] = new CGraph(id);
@@ -1488,7 +1459,7 @@ internal partial class Module1
     internal unsafe static void RequestPositionerDelay(CFromEngineBackApi* backApi, long delay)
     {
         object[] val = null;
-        if (Engine.OnRequestPositionerDelay != null && (object)Engine.m_pSyncControl != null)
+        if (Engine.OnRequestPositionerDelay != null && Engine.m_pSyncControl != null)
         {
             val = new object[1];
             val[0] = System.TimeSpan.FromTicks(delay);
@@ -1522,8 +1493,7 @@ internal partial class Module1
     internal unsafe static TSetChannelParams* InitSetChannelParams(TSetChannelParams* parameters)
     {
         InitChannel((TChannel*)parameters);
-        TSetChannelParams* result = parameters;
-        return result;
+        return parameters;
     }
 
     /// <summary>
@@ -1536,8 +1506,7 @@ internal partial class Module1
         InitTimeSpan((TTimeSpan*)((byte*)parameters + 1376));
         InitTimeSpan((TTimeSpan*)((byte*)parameters + 1384));
         InitChannel((TChannel*)((byte*)parameters + 1392));
-        TSetTransponderParams* result = parameters;
-        return result;
+        return parameters;
     }
 
     /// <summary>
@@ -1546,8 +1515,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static int EnumNonPopupWindowProc(HWND__* hwnd, int lParam)
     {
-        int num = (((GetWindowLongW(hwnd, -16) & 0x80000000U) == 0) ? 1 : 0);
-        return num;
+        return (((GetWindowLongW(hwnd, -16) & 0x80000000U) == 0) ? 1 : 0);
     }
 
     internal unsafe static int CommandWindowProc(HWND__* hwnd, uint uMsg, uint wParam, void* lParam)
@@ -1576,31 +1544,27 @@ internal partial class Module1
 
     internal unsafe static int GetObject(void* h, int c, void* pv)
     {
-        int result = GetObjectW(h, c, pv);
-        return result;
+        return GetObjectW(h, c, pv);
     }
 
     internal unsafe static TRecordStatus* InitRecordStatus(TRecordStatus* status)
     {
         InitTimeSpan((TTimeSpan*)status);
-        TRecordStatus* result = status;
-        return result;
+        return status;
     }
 
     internal unsafe static TRecordSettings* InitRecordSettings(TRecordSettings* settings)
     {
         InitTimeSpan((TTimeSpan*)((byte*)settings + 6009));
         InitTimeSpan((TTimeSpan*)((byte*)settings + 6018));
-        TRecordSettings* result = settings;
-        return result;
+        return settings;
     }
 
     internal unsafe static TOSDSettings* InitOSDSettings(TOSDSettings* settings)
     {
         InitTimeSpan((TTimeSpan*)((byte*)settings + 4));
         InitTimeSpan((TTimeSpan*)((byte*)settings + 244));
-        TOSDSettings* result = settings;
-        return result;
+        return settings;
     }
 
     internal unsafe static ChListFormat.TChannelIdEx* InitChannelIdEx(ChListFormat.TChannelIdEx* id)
@@ -1625,8 +1589,7 @@ internal partial class Module1
 
     internal unsafe static long TimeSpanGetValue(TTimeSpan* timeSpan)
     {
-        long result = *((long*)timeSpan);
-        return result;
+        return *((long*)timeSpan);
     }
 
     /// <summary>
@@ -1653,7 +1616,6 @@ internal partial class Module1
     internal unsafe static bool SchedulerDoReminder(Win.Scheduler.CBackApiHalpper* helper, int ItemID, ProgScheduler.SReminderParams* parameters)
     {
         object[] val = null;
-
         bool result = false;
         Win.Scheduler.SReminderParams sReminderParams = null;
         if (Win.Scheduler.List.OnDoRemainder != null)
@@ -1663,15 +1625,12 @@ internal partial class Module1
             try
             {
                 sReminderParams = new Win.Scheduler.SReminderParams();
-                ChannelID channelID = new ChannelID((void*)parameters);
-                sReminderParams.m_ChannelID = channelID;
+                sReminderParams.m_ChannelID = new ChannelID((void*)parameters);
                 // The text starts at offset 32, the start time is at 4032, and the duration in 100
                 // ns ticks is at 4040.
                 sReminderParams.m_Text = new string((char*)((byte*)parameters + 32));
-                DateTime dateTime = GetLocalTimeFromEngineFormat(*(TDateTime*)((byte*)parameters + 4032));
-                sReminderParams.m_UtcStartTime = dateTime;
-                System.TimeSpan timeSpan = System.TimeSpan.FromTicks(TimeSpanGetValue((TTimeSpan*)((byte*)parameters + 4040)));
-                sReminderParams.m_Duration = timeSpan;
+                sReminderParams.m_UtcStartTime = GetLocalTimeFromEngineFormat(*(TDateTime*)((byte*)parameters + 4032));
+                sReminderParams.m_Duration = System.TimeSpan.FromTicks(TimeSpanGetValue((TTimeSpan*)((byte*)parameters + 4040)));
                 val = new object[2];
                 val[0] = ItemID;
                 val[1] = sReminderParams;
@@ -1692,7 +1651,6 @@ internal partial class Module1
     {
         object[] val = null;
         List<CDiseqTreeItem> list = null;
-        val = null;
         bool result = false;
         if (Win.Scheduler.List.OnSetChannel != null)
         {
@@ -1728,8 +1686,7 @@ internal partial class Module1
             val[1] = null;
             Engine.m_pSyncControl.SyncController_BeginInvoke(Win.Scheduler.List.OnUpdateSchedulerList, val);
         }
-        bool result = true;
-        return result;
+        return true;
     }
 
     /// <summary>
@@ -1744,8 +1701,7 @@ internal partial class Module1
             val[0] = (Win.Scheduler.EError)er;
             Engine.m_pSyncControl.SyncController_BeginInvoke(Win.Scheduler.List.OnError, val);
         }
-        bool result = true;
-        return result;
+        return true;
     }
 
     /// <summary>
@@ -1753,8 +1709,7 @@ internal partial class Module1
     /// </summary>
     internal unsafe static bool SchedulerRecordEvent(Win.Scheduler.CBackApiHalpper* helper, bool start, TDateTime start_Utctime, ProgScheduler.SItem* Item)
     {
-        bool result = true;
-        return result;
+        return true;
     }
 
     /// <summary>
@@ -1768,8 +1723,7 @@ internal partial class Module1
         InitDateTime((TDateTime*)((byte*)item + 6904));
         InitDateTime((TDateTime*)((byte*)item + 6912));
         InitDateTime((TDateTime*)((byte*)item + 6924));
-        ProgScheduler.SItem* result = item;
-        return result;
+        return item;
     }
 
     internal unsafe static ProgScheduler.STimeInterval* InitTimeInterval(ProgScheduler.STimeInterval* interval)
@@ -1777,8 +1731,7 @@ internal partial class Module1
         InitChannelIdEx((ChListFormat.TChannelIdEx*)interval);
         InitDateTime((TDateTime*)((byte*)interval + 32));
         InitDateTime((TDateTime*)((byte*)interval + 40));
-        ProgScheduler.STimeInterval* result = interval;
-        return result;
+        return interval;
     }
 
     /// <summary>
@@ -1791,7 +1744,6 @@ internal partial class Module1
         InitRecordStatus((TRecordStatus*)((byte*)status + 1936));
         InitDateTime((TDateTime*)((byte*)status + 3960));
         InitTimeSpan((TTimeSpan*)((byte*)status + 3968));
-        ProgScheduler.SRecordServiceStatus* result = status;
-        return result;
+        return status;
     }
 }
