@@ -11,7 +11,7 @@ namespace MinoBex
         /// Passing -1 with a null name and false asks the engine to refresh the sub-stream list of
         /// the current channel rather than select a stream.
         /// </summary>
-        public static unsafe bool UpdateChannelStreamList() { bool b = Module1.AV_SetChannelSubStream(-1, (TChannel*)0, 0); return b; }
+        public static unsafe bool UpdateChannelStreamList() { return Module1.AV_SetChannelSubStream(-1, (TChannel*)0, 0); }
 
 		#region Filter's caption ...
         public class CDsFilterInfo
@@ -43,8 +43,7 @@ namespace MinoBex
 
         public static string GetFilterName(EDsFilterType type, System.ValueType reserved)
         {
-            string s="";
-            return s;
+            return "";
         }
         #endregion
 
@@ -301,14 +300,14 @@ namespace MinoBex
             DD_EM_ENABLE = 2,
         }
 
-        public static void SetSyncRecordMode(bool sync) { Module1.AV_SetSyncRecordMode(sync != false); }
+        public static void SetSyncRecordMode(bool sync) { Module1.AV_SetSyncRecordMode(sync); }
     
         
         public static EVideoRenderCaps GetRenderSupportedCaps(ERenderType render_type) { 
  
             // The managed and native render-type enums are cast across directly, so their numeric
             // values must stay equal.
-            EVideoRenderCaps ds= (EVideoRenderCaps)Module1.AV_GetRenderSupportedCaps((TAVSettings.ERenderType)render_type); return ds; 
+            return Module1.AV_GetRenderSupportedCaps((TAVSettings.ERenderType)render_type);
 
         }
 
@@ -321,13 +320,13 @@ namespace MinoBex
 
         #region Playback ...
 
-        public static unsafe bool Play(String fileName) { fixed (char* p = fileName) { bool b = Module1.Playback_Play(p); return b; } }
-        public static bool IsFile() { bool b = Module1.Playback_IsFile(); return b; }
+        public static unsafe bool Play(String fileName) { fixed (char* p = fileName) { return Module1.Playback_Play(p); } }
+        public static bool IsFile() { return Module1.Playback_IsFile(); }
         public static void Pause() { Module1.Playback_Pause(); }
         public static void Stop() { Module1.Playback_Stop(); }
         
-        public static bool NavToEnd() { bool b = Module1.Playback_Last(); return b; }
-        public static bool NavToBegin() { bool b = Module1.Playback_First(); return b; }
+        public static bool NavToEnd() { return Module1.Playback_Last(); }
+        public static bool NavToBegin() { return Module1.Playback_First(); }
 
         public class CTimeShiftStatus
         {

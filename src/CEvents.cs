@@ -133,14 +133,13 @@ namespace MinoBex
         public unsafe static bool ChangingApplicationState(EApplicationState2 state) { 
 
 
-            bool c = Module1.Engine_ChangingApplicationState((EApplicationState.EEnum)state); return c;
+            return Module1.Engine_ChangingApplicationState((EApplicationState.EEnum)state);
         }
 
 
         public unsafe static bool SetSubChannel(CGraph graph, String url)
         {
-            bool k = false;
-            return k;
+            return false;
         }
 
         /// <summary>
@@ -159,13 +158,13 @@ namespace MinoBex
         public static unsafe BaseTypes.Channel GetCurrentChannel() {
             ChListFormat.TChannelInfoStruct* c = (ChListFormat.TChannelInfoStruct*)Module1.Engine_GetCurrentChannel(0);
             // A null native channel pointer yields a null Channel instead of an exception.
-            return c!=null ? new BaseTypes.Channel((void*)c) : (BaseTypes.Channel)null;
+            return c!=null ? new BaseTypes.Channel((void*)c) : null;
         }
 
-        public static unsafe bool Finalization() { bool c = Module1.Engine_Finalization(); return c; }
+        public static unsafe bool Finalization() { return Module1.Engine_Finalization(); }
 
 
-        public static bool IsStarted() { bool b = Module1.Engine_IsStarted(); return b; }
+        public static bool IsStarted() { return Module1.Engine_IsStarted(); }
 
         static Engine()
         {
@@ -220,7 +219,7 @@ namespace MinoBex
         /// The engine's result is narrowed to int before being wrapped, so on 64-bit the upper bits
         /// are lost.
         /// </summary>
-        public static unsafe IntPtr SendWmUser(IntPtr wParam, IntPtr lParam) { IntPtr d; int c = (int)Module1.Engine_SendModuleMessage(WM_USER, (uint)wParam, (uint)lParam); d = new IntPtr(c);   return d; }
+        public static unsafe IntPtr SendWmUser(IntPtr wParam, IntPtr lParam) { int c = (int)Module1.Engine_SendModuleMessage(WM_USER, (uint)wParam, (uint)lParam); return new IntPtr(c); }
 
         /// <summary>
         /// For div 100, 123 gives "1.23"; otherwise 1234 gives "1.234".

@@ -41,7 +41,7 @@ namespace MinoBex
         public static COnStatusText OnStatusText;
         public static COnRequestInput OnRequestInput;
 
-        public static bool OpenMenu(Int32 slot) { bool b = Module1.Device_CI_OpenMenu(slot); return b; }
+        public static bool OpenMenu(Int32 slot) { return Module1.Device_CI_OpenMenu(slot); }
         public static void CloseMenu(Int32 slot) { Module1.Device_CI_CloseMenu(slot); }
     }
 }
