@@ -182,11 +182,11 @@ namespace MinoBex
                 m_bUseAudioProcessor = c->m_bUseAudioProcessor != 0;
                 // The native AGC period is read through Module1.TimeSpanGetMilliseconds as milliseconds, e.g. 1500
                 // becomes 1.5 seconds.
-                TimeSpan t = TimeSpan.FromMilliseconds(Module1.TimeSpanGetMilliseconds(&c->m_AgcPeriud)); m_AgcPeriud = t;
+                m_AgcPeriud = TimeSpan.FromMilliseconds(Module1.TimeSpanGetMilliseconds(&c->m_AgcPeriud));
                 m_AgcFirstOnePeriudMode = c->m_AgcFirstOnePeriudMode != 0;
                 m_DemuxType = (EDemuxType)c->m_DemuxType;
                 m_bUseDemuxClock = c->m_bUseDemuxClock != 0;
-                TimeSpan s = TimeSpan.FromMilliseconds(Module1.TimeSpanGetMilliseconds(&c->m_AudioDelay)); m_AudioDelay = s;
+                m_AudioDelay = TimeSpan.FromMilliseconds(Module1.TimeSpanGetMilliseconds(&c->m_AudioDelay));
                 m_dwBrightness = c->m_dwBrightness;
                 m_dwContrast = c->m_dwContrast;
                 m_dwSaturation = c->m_dwSaturation;
@@ -203,12 +203,12 @@ namespace MinoBex
                 m_CutBorderZoom = c->m_CutBorderZoom;
                 // Values under 500 are replaced by 1025, so this field is never below 500 after
                 // loading.
-                if (m_CutBorderZoom < 500) m_CutBorderZoom=1023+2;
+                if (m_CutBorderZoom < 500) m_CutBorderZoom=1025;
                 m_DisplayRatio = (BaseTypes.ERatio)c->m_DisplayRatio;
                 m_MultiDisplayMode = (EMultiDisplayMode)c->m_MultiDisplayMode;
                 // The native RECT holds edges, so width and height are right-left and bottom-top;
                 // e.g. left 10, right 650 gives width 640.
-                Rectangle r = new Rectangle(c->m_MainDisplayRect.left, c->m_MainDisplayRect.top, c->m_MainDisplayRect.right - c->m_MainDisplayRect.left, c->m_MainDisplayRect.bottom - c->m_MainDisplayRect.top); m_MainDisplayRect = r;
+                m_MainDisplayRect = new Rectangle(c->m_MainDisplayRect.left, c->m_MainDisplayRect.top, c->m_MainDisplayRect.right - c->m_MainDisplayRect.left, c->m_MainDisplayRect.bottom - c->m_MainDisplayRect.top);
                 m_AudioMPEGGuid.FromGuid(&c->m_AudioMPEGGuid);
                 m_AudioAc3Guid.FromGuid(&c->m_AudioAc3Guid);
                 m_AudioAacGuid.FromGuid(&c->m_AudioAacGuid);
@@ -242,7 +242,7 @@ namespace MinoBex
                 m_bOpenFileAndChannelInSameTime = c->m_bOpenFileAndChannelInSameTime!=0;
                 // The stored alpha is replaced by 255, so the border color is always opaque
                 // whatever the native value holds.
-                Color q = Color.FromArgb(c->m_BlackBorderColor); Color bc = Color.FromArgb(255,q); m_BlackBorderColor = bc;
+                m_BlackBorderColor = Color.FromArgb(255, Color.FromArgb(c->m_BlackBorderColor));
 
                 m_bAutoDetectRealVideoSize = c->m_bAutodetectRealVideoSize != 0;
                 m_ChannelChangeSpeed = (EChannelChangeSpeed)c->m_ChannelChangeSpeed;

@@ -53,8 +53,7 @@ namespace MinoBex
         /// </summary>
         public CModuleID GetModuleID()
         {
-            CModuleID id = null;
-            id = new CModuleID();
+            CModuleID id = new CModuleID();
             id.m_Type = m_Type;
             id.m_ID = m_FileName;
             return id;

@@ -91,8 +91,7 @@ namespace MinoBex
         /// </summary>
         public static string AnalogModulationTypeAsString(EAnalogModulationValues mt)
         {
-            String s = null;
-            s = "";
+            String s = "";
             switch (mt)
             {
                 case EAnalogModulationValues.None :
@@ -168,8 +167,7 @@ namespace MinoBex
         /// </summary>
         public static EAnalogModulationValues AnalogModulationTypeFromString(String s)
         {
-            String i = null;
-            i = s.ToUpper();
+            String i = s.ToUpper();
             if (i == "NTSC_M")
             {
                 return EAnalogModulationValues.NTSC_M;                

@@ -31,7 +31,7 @@ namespace MinoBex
         /// </summary>
         public static void SetCallbackFunc(COnEpgRecordUpdate c)
         {
-            OnEpgRecordUpdate = (COnEpgRecordUpdate)c;
+            OnEpgRecordUpdate = c;
             TotalReceivedCounter = 0;
         }
 
@@ -53,8 +53,7 @@ namespace MinoBex
             e.Strings.Add(ln, text);
 
             e.UtcTime = SafeNativeMethods.GetUtcTimeFromEngineFormat(c->m_DateTime);
-            TimeSpan sp = TimeSpan.FromMilliseconds((double)Module1.TimeSpanGetMilliseconds(&(c->m_TimeSpan)));
-            e.Duration = sp;
+            e.Duration = TimeSpan.FromMilliseconds(Module1.TimeSpanGetMilliseconds(&(c->m_TimeSpan)));
 
             e.SetContentFromEIT(c->m_tblId, c->m_bSOT, c->m_ucContentId);
             return e;

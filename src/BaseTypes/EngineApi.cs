@@ -89,8 +89,7 @@ namespace MinoBex
             {
             // A new object is returned on each call, so two results are equal by IsSame but never
             // by reference.
-            CGraph graph = new CGraph(0);
-            return graph;
+            return new CGraph(0);
             }
 
         /// <summary>
@@ -99,8 +98,7 @@ namespace MinoBex
         /// <returns></returns>
         static public CGraph GetInvalid()
             {
-            CGraph graph = new CGraph(-1);
-            return graph;
+            return new CGraph(-1);
             }
 
         /// <summary>
@@ -188,8 +186,7 @@ namespace MinoBex
                 return null;
                 }
 
-            BaseTypes.Channel d = new BaseTypes.Channel (p);
-            return d;
+            return new BaseTypes.Channel (p);
             }
 
         /// <summary>
@@ -381,7 +378,7 @@ namespace MinoBex
                     m_NewWidth = *(Int32*)((byte*)param + 24);
                     m_NewHeight = *(Int32*)((byte*)param + 28);
                     // Any nonzero byte reads as true.
-                    m_bResize = *(byte*)((byte*)param + 32) != 0;
+                    m_bResize = *((byte*)param + 32) != 0;
                     m_AudioEncoder.FromGuid((_GUID *)((byte *)param + 36));
                     m_AudioBitrate = *(Int32*)((byte*)param + 52);
                     }
@@ -632,21 +629,20 @@ namespace MinoBex
                 if (m_pBuffer != null )
                 {
                 Module1.UnmapViewOfFile( m_pBuffer );
-                m_pBuffer = (TCreateScannerEnvironmentParams.TChannelsBuffer*)(0);
+                m_pBuffer = null;
                 }
                 if (m_hSharedMemory != null )
                 {
                 Module1.CloseHandle( m_hSharedMemory );
-                m_hSharedMemory = (void *)(0);
+                m_hSharedMemory = null;
                 }
                 }
             else
                 {
                 if (m_pBuffer != null )
                 {
-                Byte *p = (Byte *)m_pBuffer;
-                Module1.delete((void *)p);
-                m_pBuffer = (TCreateScannerEnvironmentParams.TChannelsBuffer *)(0);
+                Module1.delete(m_pBuffer);
+                m_pBuffer = null;
                 }
 
                 }
@@ -803,9 +799,8 @@ namespace MinoBex
         /// <returns></returns>
         unsafe public List< DeliverySystemInfo > GetDeliverySystemInfoList( )
             {
-            List<DeliverySystemInfo> list = null;
+            List<DeliverySystemInfo> list = new List<DeliverySystemInfo>();
             DeliverySystemInfo st = null;
-            list = new List<DeliverySystemInfo>();
             // A count of zero or less returns an empty list, never null.
             if ( *((int *)((byte *)m_pBuffer + 8)) > 0 )
                 {
@@ -1139,7 +1134,7 @@ namespace MinoBex
         /// <returns></returns>
         unsafe public bool Draw(long id, Bitmap gr )
             {
-            Bitmap c = gr as Bitmap;
+            Bitmap c = gr;
             System.Drawing.Imaging.BitmapData data=null;
             bool b;
             IntPtr p;
@@ -1150,7 +1145,7 @@ namespace MinoBex
             p = data.Scan0;
             // The Scan0 pointer is valid only until UnlockBits below, so the engine must have
             // consumed the pixels before OSD_SetBitmap returns.
-            b = Module1.OSD_SetBitmap((void*)id, c.Width, c.Height, ((byte*)((System.IntPtr)p).ToPointer()));
+            b = Module1.OSD_SetBitmap((void*)id, c.Width, c.Height, (byte*)p.ToPointer());
             c.UnlockBits(data);
             return  b ;
             }
@@ -1500,9 +1495,9 @@ namespace MinoBex
             // keep their defaults of zero and false.
             m_bSignalLocked = false;
             m_bSignalPresent = false;
-            m_Quality = (int)0;
-            m_LevelMDecibel = (int)0;
-            m_LevelPercent = (int)0;
+            m_Quality = 0;
+            m_LevelMDecibel = 0;
+            m_LevelPercent = 0;
             m_bErrorMessagePresent = false;
             // Offline is the starting state. Negative statuses are errors and 1 to 4 are progress
             // states in order of connection.
@@ -1662,7 +1657,7 @@ namespace MinoBex
                *( (int *) (((byte *)dest)+40+n*sizeof(int)*2+4 )) = m_DiseqDevices [ n ].m_PortOrPosition ;
                *( (int *) (((byte *)dest)+40+n*sizeof(int)*2 ))= (int)(m_DiseqDevices [ n ].m_Type );
                 }
-            *((Int32 *)(((byte *)dest)))=(Int32)m_AngularPositionX10;
+            *((Int32 *)(((byte *)dest)))=m_AngularPositionX10;
             }
         }
     }
