@@ -4,9 +4,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.InteropServices;
 
-namespace BaseTypes
-{
-}
 namespace MinoBex
     {
     [StructLayout (LayoutKind.Sequential )]
