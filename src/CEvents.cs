@@ -63,11 +63,11 @@ namespace MinoBex
 
         public static COnPlayTimePmtParserChannelUpdate OnPlayTimePmtParserChannelUpdate;
 
-        public delegate void CPatParserSidListReceive(BaseTypes.DeviceID graph, BaseTypes.Channel base_channel,  Dictionary<int,int> list);
+        public delegate void CPatParserSidListReceive(BaseTypes.DeviceID device, BaseTypes.Channel base_channel,  Dictionary<int,int> list);
         public static CPatParserSidListReceive OnPatParserSidListReceive;
         public static CReceiveChannelList OnPatReceiveScannedChannels;
         
-        public  delegate void CUpdateTunerState(BaseTypes.DeviceID graph, CSignalInfo info);
+        public  delegate void CUpdateTunerState(BaseTypes.DeviceID device, CSignalInfo info);
         public static CUpdateTunerState OnUpdateTunerState;
 
         public delegate void CM3uSubListEvent(String p0);
